@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Collections;
 using DRAVOTRO.API;
-using CustomTab;
 using ComponentFactory.Krypton.Toolkit;
-using RemotableObjects;
 namespace DRAVOTRO
 {
 	public partial class SaleFrm : System.Windows.Forms.Form

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Data.Sql;
 
-namespace V3Server
+namespace DRAVOTRO.API
 {
     class License
     {

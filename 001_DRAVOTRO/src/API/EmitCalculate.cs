@@ -4,6 +4,7 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
+using ExpressionCalculate;
 
 namespace DRAVOTRO.API
 {

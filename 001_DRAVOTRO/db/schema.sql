@@ -1,0 +1,64 @@
+-- The database of DRAVOTRO on PostgreSQL, which stands in for the SQL Server its SQL was written
+-- for. Loaded by setup.sh into an empty database.
+
+-- T-SQL functions and operators that the given SQL calls.
+create function getdate() returns timestamp language sql as 'select localtimestamp(0)';
+create function isnull(anycompatible, anycompatible) returns anycompatible language sql as 'select coalesce($1, $2)';
+create function len(text) returns integer language sql as 'select length(rtrim($1))';
+create function ltrim(integer) returns text language sql as 'select $1::text';
+create operator + (leftarg = text, rightarg = text, function = textcat);
+
+-- 部门: id and its parent (0 for the root).
+create table x_dept (id serial primary key, dept_name varchar(50), dept_parent integer default 0);
+create schema dbo;
+-- A department and every department below it.
+create function dbo.f_cid(integer) returns table (id integer) language sql as '
+  with recursive d(id) as (select $1 union all select x.id from x_dept x join d on x.dept_parent = d.id)
+  select id from d';
+
+-- 角色及权限: every permission column holds "1" (allowed) or "0".
+create table x_setrole (s_id serial primary key, s_sort varchar(10), s_name varchar(50));
+do $$
+declare c text;
+begin
+  foreach c in array string_to_array('s_viewcorp,s_addcorp,s_editcorp,s_delcorp,s_printcorp,s_viewbuyorder,s_addbuyorder,s_editbuyorder,s_delbuyorder,s_printbuyorder,s_tallybuyorder,s_notallybuyorder,s_viewbuy,s_addbuy,s_editbuy,s_delbuy,s_printbuy,s_tallybuy,s_notallybuy,s_viewkcorp,s_addkcorp,s_editkcorp,s_delkcorp,s_printkcorp,s_allotkcorp,s_viewlink,s_addlink,s_editlink,s_dellink,s_printlink,s_viewquote,s_addquote,s_editquote,s_delquote,s_printquote,s_tallyquote,s_notallyquote,s_viewsaleorder,s_addsaleorder,s_editsaleorder,s_delsaleorder,s_printsaleorder,s_tallysaleorder,s_notallysaleorder,s_viewsale,s_addsale,s_editsale,s_delsale,s_printsale,s_tallysale,s_notallysale,s_viewservice,s_addservice,s_editservice,s_delservice,s_printservice,s_servicepd,s_viewreqpro,s_addreqpro,s_editreqpro,s_delreqpro,s_printreqpro,s_tallyreqpro,s_notallyreqpro,s_viewoutpro,s_addoutpro,s_editoutpro,s_deloutpro,s_printoutpro,s_tallyoutpro,s_notallyoutpro,s_viewstomove,s_addstomove,s_editstomove,s_delstomove,s_printstomove,s_tallystomove,s_notallystomove,s_viewupdateprice,s_addupdateprice,s_editupdateprice,s_delupdateprice,s_printupdateprice,s_tallyupdateprice,s_notallyupdateprice,s_viewstobad,s_addstobad,s_editstobad,s_delstobad,s_printstobad,s_tallystobad,s_notallystobad,s_viewstocheck,s_addstocheck,s_editstocheck,s_delstocheck,s_printstocheck,s_tallystocheck,s_notallystocheck,s_viewassemble,s_addassemble,s_editassemble,s_delassemble,s_printassemble,s_tallyassemble,s_notallyassemble,s_viewdismantle,s_adddismantle,s_editdismantle,s_deldismantle,s_printdismantle,s_tallydismantle,s_notallydismantle,s_viewstootherin,s_addstootherin,s_editstootherin,s_delstootherin,s_printstootherin,s_tallystootherin,s_notallystootherin,s_viewstootherout,s_addstootherout,s_editstootherout,s_delstootherout,s_printstootherout,s_tallystootherout,s_notallystootherout,s_viewstoinout,s_addstoinout,s_editstoinout,s_delstoinout,s_printstoinout,s_tallystoinout,s_notallystoinout,s_viewmadeplan,s_addmadeplan,s_editmadeplan,s_delmadeplan,s_printmadeplan,s_tallymadeplan,s_notallymadeplan,s_mcount,s_viewmadeprocess,s_addmadeprocess,s_editmadeprocess,s_delmadeprocess,s_printmadeprocess,s_tallymadeprocess,s_notallymadeprocess,s_viewmadeprocessy,s_addmadeprocessy,s_editmadeprocessy,s_delmadeprocessy,s_printmadeprocessy,s_tallymadeprocessy,s_notallymadeprocessy,s_viewmadeacc,s_addmadeacc,s_editmadeacc,s_delmadeacc,s_printmadeacc,s_tallymadeacc,s_notallymadeacc,s_viewmadein,s_addmadein,s_editmadein,s_delmadein,s_printmadein,s_tallymadein,s_notallymadein,s_viewcostshare,s_addcostshare,s_editcostshare,s_delcostshare,s_printcostshare,s_tallycostshare,s_notallycostshare,s_viewcollection,s_addcollection,s_editcollection,s_delcollection,s_printcollection,s_tallycollection,s_notallycollection,s_viewpayment,s_addpayment,s_editpayment,s_delpayment,s_printpayment,s_tallypayment,s_notallypayment,s_viewcv,s_addcv,s_editcv,s_delcv,s_printcv,s_tallycv,s_notallycv,s_viewincome,s_addincome,s_editincome,s_delincome,s_printincome,s_tallyincome,s_notallyincome,s_viewpayout,s_addpayout,s_editpayout,s_delpayout,s_printpayout,s_tallypayout,s_notallypayout,s_viewbankinout,s_addbankinout,s_editbankinout,s_delbankinout,s_printbankinout,s_tallybankinout,s_notallybankinout,s_gzbase,s_jjgz,s_jsgz,s_tcgz,s_jcgz,s_gz,s_tallygz,s_gzff,s_file,s_sms,s_viewsms,s_mail,s_task,s_affair,s_xaffair,s_news,s_staff,s_corpbuyorder,s_probuyorder,s_manbuyorder,s_itembuyorder,s_corpbuy,s_probuy,s_manbuy,s_itembuy,s_kcorpsaleorder,s_prosaleorder,s_mansaleorder,s_itemsaleorder,s_kcorpsale,s_prosale,s_mansale,s_itemsale,s_kcorpprofit,s_proprofit,s_manprofit,s_itemprofit,s_kcorprpt,s_zmstockshow,s_zmstockitem,s_stockshow,s_stockitem,s_stockfb,s_stockpc,s_quadate,s_stoawoke,s_maderate,s_madeprocessitem,s_servicefk,s_madeyl,s_madecost,s_collectionsum,s_collectionitem,s_paymentsum,s_paymentitem,s_dept,s_staffsort,s_prosort,s_gunit,s_pro,s_stock,s_stockinit,s_kcorpsort,s_source,s_industry,s_area,s_city,s_phase,s_servicesort,s_bom,s_gx,s_farm,s_paysort,s_bank,s_gzx,s_gzgs,s_jcx,s_incometax,s_transort,s_filesort,s_applysort,s_incomesort,s_payoutsort,s_sys,s_logon,s_oper,s_log,s_designrpt,s_com,s_databegin,s_conset,s_corpqk,s_kcorpqk,s_cost,s_servicepj,s_gcorplinkinfo,s_yfitem,s_ysitem,s_proglx,s_yhzq,s_jhxq,s_viewbuyft,s_addbuyft,s_editbuyft,s_delbuyft,s_printbuyft,s_tallybuyft,s_notallybuyft,s_viewsaleft,s_addsaleft,s_editsaleft,s_delsaleft,s_printsaleft,s_tallysaleft,s_notallysaleft,s_saleprofit,s_comprofit,s_viewbuyq,s_addbuyq,s_editbuyq,s_delbuyq,s_printbuyq,s_tallybuyq,s_notallybuyq,s_vieworderzz,s_databackup,s_datarestore,s_updateorderzz', ',') loop
+    execute format('alter table x_setrole add column %I varchar(1) default ''0''', c);
+  end loop;
+end $$;
+
+create table x_staff (staff_id serial primary key, staff_name varchar(50), staff_dept integer, logonname varchar(50),
+  staff_password varchar(50), staff_role integer);
+create table x_company (c_id serial primary key, c_endtime varchar(200), c_ip varchar(50), c_database varchar(50),
+  c_user varchar(50), c_ktcode varchar(50), c_yfs varchar(200));
+create table x_log (l_id serial primary key, l_loginname varchar(50), l_logintime varchar(20), l_loginrole varchar(50),
+  l_loginmach varchar(100), l_logincpu varchar(200));
+create table x_sys (s_id integer primary key, s_taxrate varchar(10), s_amountxsw integer, s_pricexsw integer,
+  s_buyflow integer, s_saleflow integer, s_kcorpbigamount integer, s_fstock integer, s_updateprice integer,
+  s_linkawoke varchar(1), s_stoawoke varchar(1));
+create table x_kcorp (kcorp_id serial primary key, kcorp_name varchar(100), kcorp_man integer default 0,
+  kcorp_add varchar(200), kcorp_mobile varchar(50), kcorp_linkman varchar(50));
+create table x_link (link_id serial primary key, link_corp integer, link_nextdate varchar(20));
+create table x_product (pro_id serial primary key, pro_code varchar(50), pro_name varchar(100), pro_spec varchar(100));
+create table x_proitem (proitem_id serial primary key, proitem_pro integer, proitem_unit varchar(20), proitem_rate numeric(18,4));
+create table x_prostock (prostock_id serial primary key, pro_id integer, pro_stock integer, pro_loweramount numeric(18,4));
+-- 出入库明细: the stock ledger, with the balance after each line.
+create table x_proinoutitem (item_id serial primary key, pro_id integer, pro_stock integer, pro_jcamount numeric(18,4));
+create table x_plan (plan_id serial primary key, plan_name varchar(100), plan_oper integer, plan_sort varchar(10),
+  plan_content text, plan_begintime varchar(20), plan_endtime varchar(20));
+create table x_planpy (planpy_id serial primary key, plan_id integer);
+create table x_insms (insms_id serial primary key, insms_state varchar(10), insms_toman integer);
+create table x_sale (sale_id serial primary key, sale_code varchar(50), sale_kcorp integer, sale_linkman varchar(50),
+  sale_mobile varchar(50), sale_add varchar(200));
+
+-- Seed rows. x_company stays empty: its c_endtime and c_yfs are licence data that only the vendor writes.
+insert into x_sys values (1, '17', 2, 2, 1, 1, 0, 0, 0, '1', '1');
+insert into x_dept (dept_name, dept_parent) values ('总公司', 0), ('销售部', 1), ('销售一组', 2);
+insert into x_setrole (s_name, s_sort) values ('管理员', '1'), ('部门经理', '2');
+do $$
+begin
+  execute (select 'update x_setrole set ' || string_agg(quote_ident(column_name) || '=''1''', ',') || ' where s_id=1'
+           from information_schema.columns where table_name = 'x_setrole' and column_name not in ('s_id', 's_sort', 's_name'));
+end $$;
+update x_setrole set s_viewkcorp = '1', s_addkcorp = '1', s_viewlink = '1', s_addlink = '1', s_viewsale = '1', s_addsale = '1' where s_id = 2;
+insert into x_staff (staff_name, staff_dept, logonname, staff_password, staff_role) values
+  ('管理员', 1, 'admin', 'admin', 1), ('张经理', 2, 'zhang', '123456', 2), ('李销售', 3, 'li', '123456', 2);

@@ -1,0 +1,190 @@
+// Placeholders for the screens that the first commit opens and doesn't hold (shared/forms.md).
+// Each line is deleted by the issue that writes its screen.
+using System;
+using System.Windows.Forms;
+
+namespace DRAVOTRO
+{
+    public class OAavFrm : Form { public OAavFrm() { } }
+    public class BuyavFrm : Form { public BuyavFrm() { } }
+    public class SaleavFrm : Form { public SaleavFrm() { } }
+    public class StockavFrm : Form { public StockavFrm() { } }
+    public class CashavFrm : Form { public CashavFrm() { } }
+    public class GZavFrm : Form { public GZavFrm() { } }
+    public class SysavFrm : Form { public SysavFrm() { } }
+    public class BuymenuFrm : UserControl { public BuymenuFrm() { } }
+    public class SalemenuFrm : UserControl { public SalemenuFrm() { } }
+    public class StockmenuFrm : UserControl { public StockmenuFrm() { } }
+    public class BillmenuFrm : UserControl { public BillmenuFrm() { } }
+    public class GZmenuFrm : UserControl { public GZmenuFrm() { } }
+    public class SysmenuFrm : UserControl { public SysmenuFrm() { } }
+    public class LockFrm : Form { public LockFrm() { } }
+    public class MsgFrm : Form { public MsgFrm(int a0) { } }
+    public class LinkawokeFrm : Form { public LinkawokeFrm() { } }
+    public class StoawokeFrm : Form { public StoawokeFrm() { } }
+    public class AboutFrm : Form { public AboutFrm() { } }
+    public class UpdatepwdFrm : Form { public UpdatepwdFrm() { } }
+    public class PlanFrm : Form { public PlanFrm(int a0) { } public event EventHandler refreshData; }
+    public class PlanzjFrm : Form { public PlanzjFrm(int a0) { } public event EventHandler refreshData; }
+    public class Planpy_listFrm : Form { public Planpy_listFrm(int a0, string a1) { } }
+    public class News_listFrm : Form { public News_listFrm() { } }
+    public class Insms_listFrm : Form { public Insms_listFrm(int a0) { } }
+    public class SmsdiyFrm : Form { public SmsdiyFrm(string a0) { } }
+    public class SMSviewFrm : Form { public SMSviewFrm(int a0) { } }
+    public class Affair_listFrm : Form { public Affair_listFrm(int a0) { } }
+    public class File_listFrm : Form { public File_listFrm(int a0) { } }
+    public class Task_listFrm : Form { public Task_listFrm(int a0) { } }
+    public class Apply_listFrm : Form { public Apply_listFrm(int a0) { } }
+    public class Staff_listFrm : Form { public Staff_listFrm() { } }
+    public class Dept_listFrm : Form { public Dept_listFrm() { } }
+    public class Staffsort_listFrm : Form { public Staffsort_listFrm() { } }
+    public class Logon_listFrm : Form { public Logon_listFrm() { } }
+    public class Log_listFrm : Form { public Log_listFrm() { } }
+    public class SysFrm : Form { public SysFrm() { } }
+    public class SysdiyFrm : Form { public SysdiyFrm() { } }
+    public class CompanyFrm : Form { public CompanyFrm() { } }
+    public class DatabackupFrm : Form { public DatabackupFrm() { } }
+    public class DatarestoreFrm : Form { public DatarestoreFrm() { } }
+    public class DatabeginFrm : Form { public DatabeginFrm() { } }
+    public class McountFrm : Form { public McountFrm() { } }
+    public class DF_listFrm : Form { public DF_listFrm(string a0) { } }
+    public class Applysort_listFrm : Form { public Applysort_listFrm() { } }
+    public class Filesort_listFrm : Form { public Filesort_listFrm() { } }
+    public class Transportsort_listFrm : Form { public Transportsort_listFrm() { } }
+    public class Paysort_listFrm : Form { public Paysort_listFrm() { } }
+    public class Bank_listFrm : Form { public Bank_listFrm() { } }
+    public class Incomesort_listFrm : Form { public Incomesort_listFrm() { } }
+    public class Payoutsort_listFrm : Form { public Payoutsort_listFrm() { } }
+    public class Corp_listFrm : Form { public Corp_listFrm() { } }
+    public class CorpFrm : Form { public CorpFrm(int a0, int a1) { } }
+    public class Kcorp_listFrm : Form { public Kcorp_listFrm() { } }
+    public class KcorpFrm : Form { public KcorpFrm(int a0) { } }
+    public class Kcorp_selectFrm : Form { public Kcorp_selectFrm(int a0) { } }
+    public class Ksort_listFrm : Form { public Ksort_listFrm() { } }
+    public class Source_listFrm : Form { public Source_listFrm() { } }
+    public class Industry_listFrm : Form { public Industry_listFrm() { } }
+    public class Area_listFrm : Form { public Area_listFrm() { } }
+    public class City_listFrm : Form { public City_listFrm() { } }
+    public class Phase_listFrm : Form { public Phase_listFrm() { } }
+    public class Linkman_listFrm : Form { public Linkman_listFrm() { } }
+    public class Link_listFrm : Form { public Link_listFrm() { } }
+    public class LinkFrm : Form { public LinkFrm(int a0, string a1, string a2, string a3) { } }
+    public class KcorpzqawokeFrm : Form { public KcorpzqawokeFrm() { } }
+    public class KcorpjhFrm : Form { public KcorpjhFrm(int a0) { } }
+    public class KcorpinfoRptFrm : Form { public KcorpinfoRptFrm() { } }
+    public class Service_listFrm : Form { public Service_listFrm() { } }
+    public class ServiceFrm : Form { public ServiceFrm(int a0, string a1, string a2) { } }
+    public class Servicepd_listFrm : Form { public Servicepd_listFrm() { } }
+    public class Servicesort_listFrm : Form { public Servicesort_listFrm() { } }
+    public class Pro_listFrm : Form { public Pro_listFrm() { } }
+    public class Prosort_listFrm : Form { public Prosort_listFrm() { } }
+    public class Gunit_listFrm : Form { public Gunit_listFrm() { } }
+    public class Unit_listFrm : Form { public Unit_listFrm() { } }
+    public class Stock_listFrm : Form { public Stock_listFrm() { } }
+    public class StockFrm : Form { public StockFrm(int a0) { } }
+    public class Stockinit_listFrm : Form { public Stockinit_listFrm() { } }
+    public class Bom_listFrm : Form { public Bom_listFrm() { } }
+    public class GX_listFrm : Form { public GX_listFrm() { } }
+    public class Farm_listFrm : Form { public Farm_listFrm() { } }
+    public class Buyq_listFrm : Form { public Buyq_listFrm(string a0) { } }
+    public class BuyqFrm : Form { public BuyqFrm(string a0) { } }
+    public class Buyorder_listFrm : Form { public Buyorder_listFrm(string a0) { } }
+    public class BuyorderFrm : Form { public BuyorderFrm(string a0, string a1, int a2) { } }
+    public class Buy_listFrm : Form { public Buy_listFrm(string a0) { } }
+    public class BuyFrm : Form { public BuyFrm(string a0, string a1, int a2, string a3) { } }
+    public class Buyft_listFrm : Form { public Buyft_listFrm(string a0) { } }
+    public class BuyftFrm : Form { public BuyftFrm(string a0) { } }
+    public class Quote_listFrm : Form { public Quote_listFrm(string a0) { } }
+    public class QuoteFrm : Form { public QuoteFrm(string a0, string a1) { } }
+    public class Saleorder_listFrm : Form { public Saleorder_listFrm(string a0) { } }
+    public class SaleorderFrm : Form { public SaleorderFrm(string a0, string a1) { } }
+    public class Sale_listFrm : Form { public Sale_listFrm(string a0) { } }
+    public class Saleft_listFrm : Form { public Saleft_listFrm(string a0) { } }
+    public class SaleftFrm : Form { public SaleftFrm(string a0) { } }
+    public class Orderzz_listFrm : Form { public Orderzz_listFrm() { } }
+    public class RebateFrm : Form { public RebateFrm() { } }
+    public class Chittyitem_selectFrm : Form { public Chittyitem_selectFrm(string a0, string a1, string a2, string a3, string a4) { } }
+    public class Reqpro_listFrm : Form { public Reqpro_listFrm(string a0) { } }
+    public class ReqproFrm : Form { public ReqproFrm(string a0, string a1) { } }
+    public class Outpro_listFrm : Form { public Outpro_listFrm(string a0) { } }
+    public class OutproFrm : Form { public OutproFrm(string a0, string a1) { } }
+    public class Stockmove_listFrm : Form { public Stockmove_listFrm(string a0) { } }
+    public class StockmoveFrm : Form { public StockmoveFrm(string a0) { } }
+    public class Updateprice_listFrm : Form { public Updateprice_listFrm(string a0) { } }
+    public class UpdatepriceFrm : Form { public UpdatepriceFrm(string a0) { } }
+    public class Stobad_listFrm : Form { public Stobad_listFrm(string a0) { } }
+    public class StobadFrm : Form { public StobadFrm(string a0) { } }
+    public class Stocheck_listFrm : Form { public Stocheck_listFrm(string a0) { } }
+    public class StocheckFrm : Form { public StocheckFrm(string a0) { } }
+    public class Assemble_listFrm : Form { public Assemble_listFrm(string a0) { } }
+    public class AssembleFrm : Form { public AssembleFrm(string a0) { } }
+    public class Dismantle_listFrm : Form { public Dismantle_listFrm(string a0) { } }
+    public class DismantleFrm : Form { public DismantleFrm(string a0) { } }
+    public class Stootherin_listFrm : Form { public Stootherin_listFrm(string a0) { } }
+    public class StootherinFrm : Form { public StootherinFrm(string a0) { } }
+    public class Stootherout_listFrm : Form { public Stootherout_listFrm(string a0) { } }
+    public class StootheroutFrm : Form { public StootheroutFrm(string a0) { } }
+    public class Stockinout_listFrm : Form { public Stockinout_listFrm(string a0) { } }
+    public class StockinoutFrm : Form { public StockinoutFrm(string a0, string a1, string a2) { } }
+    public class Costshare_listFrm : Form { public Costshare_listFrm(string a0) { } }
+    public class Stock_showFrm : Form { public Stock_showFrm() { } }
+    public class Stockinoutitem_listFrm : Form { public Stockinoutitem_listFrm(string a0) { } }
+    public class Prostock_showFrm : Form { public Prostock_showFrm() { } }
+    public class Pstock_showFrm : Form { public Pstock_showFrm() { } }
+    public class Quadate_listFrm : Form { public Quadate_listFrm() { } }
+    public class Zmstock_showFrm : Form { public Zmstock_showFrm() { } }
+    public class ZmstockitemFrm : Form { public ZmstockitemFrm(string a0) { } }
+    public class Corpbuyorder_listFrm : Form { public Corpbuyorder_listFrm() { } }
+    public class Probuyorder_listFrm : Form { public Probuyorder_listFrm() { } }
+    public class Manbuyorder_listFrm : Form { public Manbuyorder_listFrm() { } }
+    public class Buyorderitem_listFrm : Form { public Buyorderitem_listFrm(string a0, string a1, string a2, string a3) { } }
+    public class Corpbuy_listFrm : Form { public Corpbuy_listFrm() { } }
+    public class Probuy_listFrm : Form { public Probuy_listFrm() { } }
+    public class Manbuy_listFrm : Form { public Manbuy_listFrm() { } }
+    public class Buyitem_listFrm : Form { public Buyitem_listFrm(string a0, string a1, string a2, string a3) { } }
+    public class Kcorpsaleorder_listFrm : Form { public Kcorpsaleorder_listFrm() { } }
+    public class Prosaleorder_listFrm : Form { public Prosaleorder_listFrm() { } }
+    public class Mansaleorder_listFrm : Form { public Mansaleorder_listFrm() { } }
+    public class Saleorderitem_listFrm : Form { public Saleorderitem_listFrm(string a0, string a1, string a2, string a3) { } }
+    public class Kcorpsale_listFrm : Form { public Kcorpsale_listFrm() { } }
+    public class Prosale_listFrm : Form { public Prosale_listFrm() { } }
+    public class Mansale_listFrm : Form { public Mansale_listFrm() { } }
+    public class Saleitem_listFrm : Form { public Saleitem_listFrm(string a0, string a1, string a2, string a3) { } }
+    public class Kcorpprofit_listFrm : Form { public Kcorpprofit_listFrm() { } }
+    public class Proprofit_listFrm : Form { public Proprofit_listFrm() { } }
+    public class Manprofit_listFrm : Form { public Manprofit_listFrm() { } }
+    public class Saleprofit_listFrm : Form { public Saleprofit_listFrm() { } }
+    public class Comprofit_listFrm : Form { public Comprofit_listFrm() { } }
+    public class Profititem_listFrm : Form { public Profititem_listFrm(string a0, string a1, string a2, string a3, string a4) { } }
+    public class Collection_listFrm : Form { public Collection_listFrm(string a0) { } }
+    public class CollectionFrm : Form { public CollectionFrm(string a0, string a1, string a2) { } }
+    public class Payment_listFrm : Form { public Payment_listFrm(string a0) { } }
+    public class PaymentFrm : Form { public PaymentFrm(string a0, string a1, string a2) { } }
+    public class CV_listFrm : Form { public CV_listFrm(string a0) { } }
+    public class CVFrm : Form { public CVFrm(string a0) { } }
+    public class Income_listFrm : Form { public Income_listFrm(string a0) { } }
+    public class IncomeFrm : Form { public IncomeFrm(string a0) { } }
+    public class Payout_listFrm : Form { public Payout_listFrm(string a0) { } }
+    public class PayoutFrm : Form { public PayoutFrm(string a0) { } }
+    public class Bankinout_listFrm : Form { public Bankinout_listFrm(string a0) { } }
+    public class BankinoutFrm : Form { public BankinoutFrm(string a0) { } }
+    public class Collectionsum_listFrm : Form { public Collectionsum_listFrm() { } }
+    public class Collectionitem_listFrm : Form { public Collectionitem_listFrm(string a0) { } }
+    public class Paymentsum_listFrm : Form { public Paymentsum_listFrm() { } }
+    public class Paymentitem_listFrm : Form { public Paymentitem_listFrm(string a0) { } }
+    public class YSitem_listFrm : Form { public YSitem_listFrm(string a0) { } }
+    public class YFitem_listFrm : Form { public YFitem_listFrm(string a0) { } }
+    public class Gzx_listFrm : Form { public Gzx_listFrm() { } }
+    public class GzgsFrm : Form { public GzgsFrm() { } }
+    public class GZbaseFrm : Form { public GZbaseFrm() { } }
+    public class JJGZ_listFrm : Form { public JJGZ_listFrm() { } }
+    public class JJGZFrm : Form { public JJGZFrm(int a0) { } }
+    public class JSGZ_listFrm : Form { public JSGZ_listFrm() { } }
+    public class JSGZFrm : Form { public JSGZFrm(int a0) { } }
+    public class Tcitem_listFrm : Form { public Tcitem_listFrm() { } }
+    public class Incometax_listFrm : Form { public Incometax_listFrm() { } }
+    public class GzFrm : Form { public GzFrm(string a0) { } }
+    public class GZ_listFrm : Form { public GZ_listFrm(string a0) { } }
+    public class GZFF_listFrm : Form { public GZFF_listFrm() { } }
+    public class SaleFrm : Form { public SaleFrm(string a0, string a1, string a2, int a3) { } }
+}
