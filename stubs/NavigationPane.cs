@@ -36,7 +36,11 @@ namespace VUI.NavigationPane
         internal void ShowSelected()
         {
             content.Controls.Clear();
-            foreach (NavigateBarButton b in NavigateBarButtons) b.IsSelected = b == selected;
+            foreach (NavigateBarButton b in NavigateBarButtons)
+            {
+                b.IsSelected = b == selected;
+                b.BackColor = b.IsSelected ? Color.LightSteelBlue : SystemColors.Control;
+            }
             if (selected == null || selected.RelatedControl == null) return;
             selected.RelatedControl.Dock = DockStyle.Fill;
             content.Controls.Add(selected.RelatedControl);

@@ -43,9 +43,12 @@ namespace DRAVOTRO.Tests
         readonly HashSet<Form> seen = new HashSet<Form>();
         Exception failure;
 
+        /// <summary>The Ui of the body that is running.</summary>
+        public static Ui Current { get; private set; }
+
         public static Ui Run(Action<Ui> body)
         {
-            Ui ui = new Ui();
+            Ui ui = Current = new Ui();
             Exception error = null;
             ManualResetEventSlim done = new ManualResetEventSlim();
             queue.Add(() =>

@@ -46,7 +46,8 @@ create table x_proinoutitem (item_id serial primary key, pro_id integer, pro_sto
 create table x_plan (plan_id serial primary key, plan_name varchar(100), plan_oper integer, plan_sort varchar(10),
   plan_content text, plan_begintime varchar(20), plan_endtime varchar(20));
 create table x_planpy (planpy_id serial primary key, plan_id integer);
-create table x_insms (insms_id serial primary key, insms_state varchar(10), insms_toman integer);
+create table x_insms (insms_id serial primary key, insms_state varchar(10), insms_toman integer, insms_fromman integer,
+  insms_content text, insms_sendtime varchar(20));
 create table x_sale (sale_id serial primary key, sale_code varchar(50), sale_kcorp integer, sale_linkman varchar(50),
   sale_mobile varchar(50), sale_add varchar(200));
 

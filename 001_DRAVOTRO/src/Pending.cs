@@ -5,25 +5,6 @@ using System.Windows.Forms;
 
 namespace DRAVOTRO
 {
-    public class OAavFrm : Form { public OAavFrm() { } }
-    public class BuyavFrm : Form { public BuyavFrm() { } }
-    public class SaleavFrm : Form { public SaleavFrm() { } }
-    public class StockavFrm : Form { public StockavFrm() { } }
-    public class CashavFrm : Form { public CashavFrm() { } }
-    public class GZavFrm : Form { public GZavFrm() { } }
-    public class SysavFrm : Form { public SysavFrm() { } }
-    public class BuymenuFrm : UserControl { public BuymenuFrm() { } }
-    public class SalemenuFrm : UserControl { public SalemenuFrm() { } }
-    public class StockmenuFrm : UserControl { public StockmenuFrm() { } }
-    public class BillmenuFrm : UserControl { public BillmenuFrm() { } }
-    public class GZmenuFrm : UserControl { public GZmenuFrm() { } }
-    public class SysmenuFrm : UserControl { public SysmenuFrm() { } }
-    public class LockFrm : Form { public LockFrm() { } }
-    public class MsgFrm : Form { public MsgFrm(int a0) { } }
-    public class LinkawokeFrm : Form { public LinkawokeFrm() { } }
-    public class StoawokeFrm : Form { public StoawokeFrm() { } }
-    public class AboutFrm : Form { public AboutFrm() { } }
-    public class UpdatepwdFrm : Form { public UpdatepwdFrm() { } }
     public class PlanFrm : Form { public PlanFrm(int a0) { } public event EventHandler refreshData; }
     public class PlanzjFrm : Form { public PlanzjFrm(int a0) { } public event EventHandler refreshData; }
     public class Planpy_listFrm : Form { public Planpy_listFrm(int a0, string a1) { } }
