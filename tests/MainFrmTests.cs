@@ -16,7 +16,7 @@ namespace DRAVOTRO.Tests
         /// Logs in and runs body on the main window once it is up, then closes it (answering its
         /// question). Dialogs that the body opens go to dialogs, which closes them by default.
         /// </summary>
-        static Ui Session(Action<MainFrm> body, Action<Form> dialogs = null, string user = "admin", string pwd = "admin", int role = 1)
+        internal static Ui Session(Action<MainFrm> body, Action<Form> dialogs = null, string user = "admin", string pwd = "admin", int role = 1)
         {
             return Ui.Run(u =>
             {
@@ -30,8 +30,8 @@ namespace DRAVOTRO.Tests
             });
         }
 
-        static T Get<T>(object target, string field) { return (T)Ui.Field(target, field); }
-        static Control[] Panel(MainFrm m) { return Get<Control>(m, "Panelm").Controls.Cast<Control>().ToArray(); }
+        internal static T Get<T>(object target, string field) { return (T)Ui.Field(target, field); }
+        internal static Control[] Panel(MainFrm m) { return Get<Control>(m, "Panelm").Controls.Cast<Control>().ToArray(); }
         static ToolStripItem Item(MainFrm m, string name) { return API.Modules.MenuItem(m, name); }
 
         [Fact]

@@ -44,8 +44,9 @@ create table x_prostock (prostock_id serial primary key, pro_id integer, pro_sto
 -- 出入库明细: the stock ledger, with the balance after each line.
 create table x_proinoutitem (item_id serial primary key, pro_id integer, pro_stock integer, pro_jcamount numeric(18,4));
 create table x_plan (plan_id serial primary key, plan_name varchar(100), plan_oper integer, plan_sort varchar(10),
-  plan_content text, plan_begintime varchar(20), plan_endtime varchar(20));
-create table x_planpy (planpy_id serial primary key, plan_id integer);
+  plan_content text, plan_begintime varchar(20), plan_endtime varchar(20), plan_addtime varchar(20), plan_zj text);
+-- 计划评阅: the reviews of a plan.
+create table x_planpy (planpy_id serial primary key, plan_id integer, planpy_content text, planpy_oper integer, planpy_time varchar(20));
 create table x_insms (insms_id serial primary key, insms_state varchar(10), insms_toman integer, insms_fromman integer,
   insms_content text, insms_sendtime varchar(20));
 create table x_sale (sale_id serial primary key, sale_code varchar(50), sale_kcorp integer, sale_linkman varchar(50),
@@ -54,12 +55,12 @@ create table x_sale (sale_id serial primary key, sale_code varchar(50), sale_kco
 -- Seed rows. x_company stays empty: its c_endtime and c_yfs are licence data that only the vendor writes.
 insert into x_sys values (1, '17', 2, 2, 1, 1, 0, 0, 0, '1', '1');
 insert into x_dept (dept_name, dept_parent) values ('总公司', 0), ('销售部', 1), ('销售一组', 2);
-insert into x_setrole (s_name, s_sort) values ('管理员', '1'), ('部门经理', '2');
+insert into x_setrole (s_name, s_sort) values ('管理员', '1'), ('部门经理', '2'), ('业务员', '3');
 do $$
 begin
   execute (select 'update x_setrole set ' || string_agg(quote_ident(column_name) || '=''1''', ',') || ' where s_id=1'
            from information_schema.columns where table_name = 'x_setrole' and column_name not in ('s_id', 's_sort', 's_name'));
 end $$;
-update x_setrole set s_viewkcorp = '1', s_addkcorp = '1', s_viewlink = '1', s_addlink = '1', s_viewsale = '1', s_addsale = '1' where s_id = 2;
+update x_setrole set s_viewkcorp = '1', s_addkcorp = '1', s_viewlink = '1', s_addlink = '1', s_viewsale = '1', s_addsale = '1' where s_id in (2, 3);
 insert into x_staff (staff_name, staff_dept, logonname, staff_password, staff_role) values
-  ('管理员', 1, 'admin', 'admin', 1), ('张经理', 2, 'zhang', '123456', 2), ('李销售', 3, 'li', '123456', 2);
+  ('管理员', 1, 'admin', 'admin', 1), ('张经理', 2, 'zhang', '123456', 2), ('李销售', 3, 'li', '123456', 3);

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 
 namespace DRAVOTRO
 {
-    public class PlanFrm : Form { public PlanFrm(int a0) { } public event EventHandler refreshData; }
-    public class PlanzjFrm : Form { public PlanzjFrm(int a0) { } public event EventHandler refreshData; }
-    public class Planpy_listFrm : Form { public Planpy_listFrm(int a0, string a1) { } }
     public class News_listFrm : Form { public News_listFrm() { } }
     public class Insms_listFrm : Form { public Insms_listFrm(int a0) { } }
     public class SmsdiyFrm : Form { public SmsdiyFrm(string a0) { } }

@@ -25,6 +25,12 @@ namespace DRAVOTRO
             this.anction = anction;
             InitializeComponent();
             dv_grid.AutoGenerateColumns = false;
+            // The shortcut keys, Enter in the search box and the right-click row pick are written
+            // below but were wired nowhere.
+            this.KeyPreview = true;
+            this.KeyDown += pm_listFrm_KeyDown;
+            txtkey.KeyPress += txtkey_KeyPress;
+            dv_grid.CellMouseDown += dv_grid_CellMouseDown;
         }
 
         private void Plan_listFrm_Load(object sender, EventArgs e)

@@ -40,7 +40,9 @@ namespace DRAVOTRO.API
             NpgsqlCommand cmd = new NpgsqlCommand(values == null ? TSqlRewrite.ToPostgres(sql) : sql, conn);
             if (values != null)
                 for (int i = 0; i < values.Length; i++)
-                    cmd.Parameters.AddWithValue("p" + i, values[i] ?? DBNull.Value);
+                    // Text goes out untyped, so the server reads it as the type of its column.
+                    cmd.Parameters.Add(values[i] is string ? new NpgsqlParameter("p" + i, NpgsqlTypes.NpgsqlDbType.Unknown) { Value = values[i] }
+                        : new NpgsqlParameter("p" + i, values[i] ?? DBNull.Value));
             return cmd;
         }
 
