@@ -10,10 +10,10 @@ namespace DRAVOTRO.Tests
         [Fact]
         public void The_connection_dialog_saves_a_working_connection_and_refuses_a_dead_one()
         {
+            Ui.Setting(5, "test-machine");
             string original = API.DataBaseConn.Settings().ChildNodes.Item(14).InnerText;
             string changed = original + ";Timeout=20";
             int trials = 0;
-            Ui.Setting(5, "test-machine");
             try
             {
                 Ui ui = Ui.Run(u =>
