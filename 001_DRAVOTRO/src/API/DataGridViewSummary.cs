@@ -11,7 +11,7 @@ namespace DRAVOTRO.API
     /// </summary>
     public class DataGridViewSummary : KryptonDataGridView
     {
-        readonly Panel summary = new Panel { Dock = DockStyle.Bottom, Height = 22 };
+        readonly Panel summary = new Panel { Height = 22 };
         string[] summaryColumns;
 
         public DataGridViewSummary()
@@ -43,6 +43,13 @@ namespace DRAVOTRO.API
         public int Summaryrightwidth { get; set; }
         public Color SummaryRowBackColor { get { return summary.BackColor; } set { summary.BackColor = value; } }
         public Color SummaryRowForeColor { get; set; }
+
+        /// <summary>The summary row lies along the bottom of the grid.</summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            summary.SetBounds(0, ClientSize.Height - summary.Height, ClientSize.Width, summary.Height);
+        }
 
         /// <summary>The total of a summary column over all rows.</summary>
         public decimal Sum(DataGridViewColumn column)
