@@ -32,7 +32,7 @@ public class DGVPrinter
     }
 
     /// <summary>The document that prints the visible columns and rows of the grid.</summary>
-    public PrintDocument CreateDocument(DataGridView grid)
+    PrintDocument CreateDocument(DataGridView grid)
     {
         List<DataGridViewColumn> cols = new List<DataGridViewColumn>();
         foreach (DataGridViewColumn c in grid.Columns) if (c.Visible) cols.Add(c);

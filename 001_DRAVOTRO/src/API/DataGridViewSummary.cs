@@ -52,7 +52,7 @@ namespace DRAVOTRO.API
         }
 
         /// <summary>The total of a summary column over all rows.</summary>
-        public decimal Sum(DataGridViewColumn column)
+        decimal Sum(DataGridViewColumn column)
         {
             decimal total = 0, v;
             foreach (DataGridViewRow r in Rows)
