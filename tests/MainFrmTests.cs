@@ -42,14 +42,14 @@ namespace DRAVOTRO.Tests
             db.getExec("insert into x_prostock (pro_id, pro_stock, pro_loweramount) values (@p0, 1, 10)", pro);
             db.getExec("insert into x_proinoutitem (pro_id, pro_stock, pro_jcamount) values (@p0, 1, 20), (@p0, 1, 3)", pro);
             int link = Convert.ToInt32(db.getDT("insert into x_link (link_corp, link_nextdate) values (0, @p0) returning link_id", DateTime.Now.ToString("yyyy-MM-dd")).Rows[0][0]);
-            Control[] panel = null;
+            object lowStock = null;
             int links = 0;
             try
             {
-                Ui ui = Session(m => panel = Panel(m), f => { links = Get<DataGridView>(f, "dv_grid").Rows.Count; f.Close(); });
+                Ui ui = Session(m => lowStock = Get<DataGridView>(Assert.IsType<StoawokeFrm>(Panel(m).Single()), "dv_grid").Rows[0].Cells["pro_code"].Value, f => { links = Get<DataGridView>(f, "dv_grid").Rows.Count; f.Close(); });
                 Assert.Equal(new[] { typeof(LinkawokeFrm), typeof(MainFrm) }, ui.Dialogs.Select(f => f.GetType()));
                 Assert.Equal(1, links);
-                Assert.Equal("T01", Get<DataGridView>(Assert.IsType<StoawokeFrm>(panel.Single()), "dv_grid").Rows[0].Cells["pro_code"].Value);
+                Assert.Equal("T01", lowStock);
             }
             finally
             {

@@ -61,7 +61,8 @@ namespace DRAVOTRO.Tests
                 finally
                 {
                     timer.Dispose();
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+                    // A closed dialog is not an open form any more, but its timers run until it is disposed.
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Concat(ui.Dialogs).ToArray()) f.Dispose();
                     done.Set();
                 }
             });
