@@ -7,7 +7,6 @@ namespace DRAVOTRO
     /// <summary>锁屏: stays over the main window until the logged-in user's password is typed.</summary>
     public class LockFrm : Form
     {
-        API.DataBaseConn con = new API.DataBaseConn();
         TextBox txtpwd = new TextBox { PasswordChar = '*', Location = new Point(20, 45), Width = 270 };
         bool unlocked;
 
@@ -28,7 +27,7 @@ namespace DRAVOTRO
 
         private void btn_unlock_Click(object sender, EventArgs e)
         {
-            if (Convert.ToInt32(con.getDT("select count(*) from x_staff where staff_id=@p0 and staff_password=@p1", int.Parse(Login.MainUid), txtpwd.Text.Trim()).Rows[0][0]) > 0)
+            if (new API.CheckUser().checkPassword(txtpwd.Text.Trim()))
             {
                 unlocked = true;
                 DialogResult = DialogResult.OK;

@@ -36,8 +36,7 @@ namespace DRAVOTRO
 
         private void btn_save_Click(object sender, EventArgs e)
         {
-            int uid = int.Parse(Login.MainUid);
-            if (Convert.ToInt32(con.getDT("select count(*) from x_staff where staff_id=@p0 and staff_password=@p1", uid, txtold.Text.Trim()).Rows[0][0]) == 0)
+            if (!new API.CheckUser().checkPassword(txtold.Text.Trim()))
                 MessageBox.Show("原密码错误!");
             else if (txtnew.Text.Trim() == "")
                 MessageBox.Show("请输入新密码!");
@@ -45,7 +44,7 @@ namespace DRAVOTRO
                 MessageBox.Show("两次输入的新密码不一致!");
             else
             {
-                con.getExec("update x_staff set staff_password=@p0 where staff_id=@p1", txtnew.Text.Trim(), uid);
+                con.getExec("update x_staff set staff_password=@p0 where staff_id=@p1", txtnew.Text.Trim(), int.Parse(Login.MainUid));
                 MessageBox.Show("密码修改成功!");
                 DialogResult = DialogResult.OK;
             }

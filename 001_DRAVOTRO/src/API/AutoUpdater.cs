@@ -50,10 +50,7 @@ namespace DRAVOTRO.API
             XmlDocument list = new XmlDocument();
             list.LoadXml(Download(url));
             Version latest = new Version(list.DocumentElement.GetAttribute("version"));
-            XmlDocument sys = new XmlDocument();
-            string sysPath = Path.Combine(Application.StartupPath, "Sys.XML");
-            sys.Load(sysPath);
-            XmlNode installed = sys.SelectSingleNode("//licenseInfo/main/Version");
+            XmlNode installed = DataBaseConn.Settings().SelectSingleNode("Version");
             if (latest <= new Version(installed.InnerText.Trim()))
             {
                 MessageBox.Show("当前已经是最新版本!", "自动升级");
@@ -69,7 +66,7 @@ namespace DRAVOTRO.API
                 }
             }
             installed.InnerText = latest.ToString();
-            sys.Save(sysPath);
+            installed.OwnerDocument.Save(Path.Combine(Application.StartupPath, "Sys.XML"));
             MessageBox.Show("已升级到版本 " + latest + "，重新启动后生效!", "自动升级");
         }
     }

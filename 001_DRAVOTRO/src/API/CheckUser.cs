@@ -13,5 +13,11 @@ namespace DRAVOTRO.API
             DataTable dt = con.getDT("select count(*) from x_staff a join x_setrole b on a.staff_role=b.s_id where a.logonname=@p0 and a.staff_password=@p1 and b.s_name=@p2", user, pwd, roleName);
             return System.Convert.ToInt32(dt.Rows[0][0]) > 0;
         }
+
+        /// <summary>True when the logged-in user's password is pwd (the lock screen, the password change).</summary>
+        public bool checkPassword(string pwd)
+        {
+            return System.Convert.ToInt32(con.getDT("select count(*) from x_staff where staff_id=@p0 and staff_password=@p1", int.Parse(Login.MainUid), pwd).Rows[0][0]) > 0;
+        }
     }
 }
