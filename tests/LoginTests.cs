@@ -53,7 +53,7 @@ namespace DRAVOTRO.Tests
             Assert.Equal("确实要退出系统？", ui.Messages.Single());
             Assert.Equal("1", Login.MainUid);
             Assert.Equal("1", Login.Rolesort);
-            Assert.Equal("管理员", Login.Rolename);
+            Assert.Equal("系统管理员", Login.Rolename);
             Assert.Equal("1", Login.s_viewcorp);
             Assert.Equal("1", Login.s_datarestore);
             Assert.Equal("17", Login.s_taxrate);

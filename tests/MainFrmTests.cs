@@ -66,10 +66,15 @@ namespace DRAVOTRO.Tests
         {
             bool[] admin = null, zhang = null;
             Func<MainFrm, bool[]> rights = m => new[] { "tm_addcorp", "tmkcorp", "tmkcorplist", "tmsale", "tmbaseset" }.Select(n => Item(m, n).Enabled).ToArray();
-            Session(m => admin = rights(m));
+            Session(m =>
+            {
+                admin = rights(m);
+                Assert.True(((Button)Panel(m).Single().Controls.Find("tmsendsms", true).Single()).Enabled);
+            });
             Ui ui = Session(m =>
             {
                 zhang = rights(m);
+                Assert.False(((Button)Panel(m).Single().Controls.Find("tmsendsms", true).Single()).Enabled);
                 Ui.Call(m, "tm_addcorp_Click", null, EventArgs.Empty);
                 Ui.Call(m, "nvbuy_Click", null, EventArgs.Empty);
                 Button add = (Button)Panel(m).Single().Controls.Find("tm_addcorp", true).Single();
@@ -240,7 +245,8 @@ namespace DRAVOTRO.Tests
                     Ui.Setting(10, "http://127.0.0.1:1/update");
                     Ui.Call(m, "sm_update_Click", null, EventArgs.Empty);
                     Ui.Setting(10, "http://127.0.0.1:18642/update");
-                    Ui.Call(m, "sm_update_Click", null, EventArgs.Empty);
+                    Assert.Equal("帮助(H)", Item(m, "tmupdate").OwnerItem.Text);
+                    Item(m, "tmupdate").PerformClick();
                     Ui.Call(m, "sm_update_Click", null, EventArgs.Empty);
                     list = "<update version=";
                     Ui.Call(m, "sm_update_Click", null, EventArgs.Empty);

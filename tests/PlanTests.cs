@@ -97,9 +97,9 @@ namespace DRAVOTRO.Tests
         }
 
         [Fact]
-        public void Reviews_block_deleting_and_only_the_owner_writes_the_summary()
+        public void Reviews_block_the_owner_deleting_and_only_the_owner_writes_the_summary()
         {
-            int own = Plan("P-own", 1), other = Plan("P-other", 2);
+            int own = Plan("P-own", 1), other = Plan("P-other", 2), zhangs = Plan("P-zhangs", 2);
             int reviews = -1;
             object summary = null;
             try
@@ -113,10 +113,8 @@ namespace DRAVOTRO.Tests
                     Pick(list, "P-own");
                     Ui.Call(list, "lb_zj_LinkClicked", null, EventArgs.Empty);
                     summary = db.getDT("select plan_zj from x_plan where plan_id=@p0", own).Rows[0][0];
-                    Pick(list, "P-own");
                     db.getExec("insert into x_planpy (plan_id, planpy_content) values (@p0, '好')", own);
-                    Ui.Call(list, "lb_del_Clicked", null, EventArgs.Empty);
-                    db.getExec("delete from x_planpy where plan_id=@p0", own);
+                    Pick(list, "P-own");
                     Ui.Call(list, "lb_del_Clicked", null, EventArgs.Empty);
                 }, f =>
                 {
@@ -134,13 +132,24 @@ namespace DRAVOTRO.Tests
                 Assert.Equal(1, reviews);
                 Assert.Equal("请细化", db.getDT("select planpy_content from x_planpy where plan_id=@p0", other).Rows[0][0]);
                 Assert.Equal("已完成", summary);
-                Assert.Equal(new[] { "不是自己的计划，不能编辑计划总结！", "保存数据成功!", "确认要删除此数据吗？", "此计划已有评阅信息，不能删除！", "确认要删除此数据吗？", "操作成功!", "确实要退出系统？" }, ui.Messages);
-                Assert.Equal(0L, Convert.ToInt64(db.getDT("select count(*) from x_plan where plan_id=@p0", own).Rows[0][0]));
+                Assert.Equal(new[] { "不是自己的计划，不能编辑计划总结！", "保存数据成功!", "确认要删除此数据吗？", "操作成功!", "确实要退出系统？" }, ui.Messages);
+
+                db.getExec("insert into x_planpy (plan_id, planpy_content) values (@p0, '好')", zhangs);
+                ui = MainFrmTests.Session(m =>
+                {
+                    Plan_listFrm list = List(m, "tmmyplanlist_Click");
+                    Pick(list, "P-zhangs");
+                    Ui.Call(list, "lb_del_Clicked", null, EventArgs.Empty);
+                    db.getExec("delete from x_planpy where plan_id=@p0", zhangs);
+                    Ui.Call(list, "lb_del_Clicked", null, EventArgs.Empty);
+                }, null, "zhang", "123456", 2);
+                Assert.Equal(new[] { "确认要删除此数据吗？", "此计划已有评阅信息，不能删除！", "确认要删除此数据吗？", "操作成功!", "确实要退出系统？" }, ui.Messages);
+                Assert.Empty(db.getDT("select plan_id from x_plan where plan_id = any(@p0)", new[] { own, zhangs }).Rows);
             }
             finally
             {
-                db.getExec("delete from x_planpy where plan_id = any(@p0)", new[] { own, other });
-                db.getExec("delete from x_plan where plan_id = any(@p0)", new[] { own, other });
+                db.getExec("delete from x_planpy where plan_id = any(@p0)", new[] { own, other, zhangs });
+                db.getExec("delete from x_plan where plan_id = any(@p0)", new[] { own, other, zhangs });
             }
         }
 

@@ -31,14 +31,16 @@ namespace DRAVOTRO.Tests
                 Ui ui = Roles(f =>
                 {
                     TextBox name = Get<TextBox>(f, "txtname");
-                    name.Text = "管理员";
+                    Assert.False(name.Enabled);
+                    Ui.Call(f, "btn_roleadd_Click", null, EventArgs.Empty);
+                    name.Text = "系统管理员";
                     Ui.Call(f, "btn_roleadd_Click", null, EventArgs.Empty);
                     name.Text = "测试角色";
                     Ui.Call(f, "btn_roleadd_Click", null, EventArgs.Empty);
                     Pick(f, "测试角色");
                     Get<TreeView>(f, "treeNode").Nodes[0].Nodes[0].Nodes[0].Checked = true;
                     Ui.Call(f, "btn_save_Click", null, EventArgs.Empty);
-                    name.Text = "管理员";
+                    name.Text = "系统管理员";
                     Ui.Call(f, "btn_roleupdate_Click", null, EventArgs.Empty);
                     name.Text = "测试角色2";
                     Ui.Call(f, "btn_roleupdate_Click", null, EventArgs.Empty);
@@ -51,12 +53,20 @@ namespace DRAVOTRO.Tests
                 Assert.Equal("测试角色2", Login.Rolename);
                 Assert.Equal(new[] { "1", "0", "0" }, new[] { Login.s_viewcorp, Login.s_addcorp, Login.s_viewbuyq });
 
-                Roles(f =>
+                bool saveable = true;
+                ui = Roles(f =>
                 {
                     Pick(f, "测试角色2");
                     Ui.Call(f, "btn_roledel_Click", null, EventArgs.Empty);
+                    Pick(f, "系统管理员");
+                    saveable = Get<Button>(f, "btn_save").Enabled;
+                    Ui.Call(f, "btn_roleupdate_Click", null, EventArgs.Empty);
+                    Ui.Call(f, "btn_roledel_Click", null, EventArgs.Empty);
                 });
                 Assert.Empty(db.getDT("select s_id from x_setrole where s_id=@p0", role).Rows);
+                Assert.False(saveable);
+                Assert.Equal(new[] { "删除成功!", "系统管理员不能修改!", "系统管理员不能删除!" }, ui.Messages.Skip(ui.Messages.Count - 4).Take(3));
+                Assert.Equal("系统管理员", db.getDT("select s_name from x_setrole where s_id=1").Rows[0][0]);
             }
             finally
             {

@@ -55,7 +55,7 @@ create table x_sale (sale_id serial primary key, sale_code varchar(50), sale_kco
 -- Seed rows. x_company stays empty: its c_endtime and c_yfs are licence data that only the vendor writes.
 insert into x_sys values (1, '17', 2, 2, 1, 1, 0, 0, 0, '1', '1');
 insert into x_dept (dept_name, dept_parent) values ('总公司', 0), ('销售部', 1), ('销售一组', 2);
-insert into x_setrole (s_name, s_sort) values ('管理员', '1'), ('部门经理', '2'), ('业务员', '3');
+insert into x_setrole (s_name, s_sort) values ('系统管理员', '1'), ('部门经理', '2'), ('业务员', '3');
 do $$
 begin
   execute (select 'update x_setrole set ' || string_agg(quote_ident(column_name) || '=''1''', ',') || ' where s_id=1'

@@ -2015,7 +2015,7 @@ namespace DRAVOTRO
             this.tmabout,
             this.tmhelp,
             this.tm_service,
-            this.tm_train});
+            this.tm_train, this.tmupdate, this.tmsmsrecharge, this.tmsupport});
             this.tm_7.Name = "tm_7";
             this.tm_7.Size = new System.Drawing.Size(57, 20);
             this.tm_7.Text = "帮助(H)";

@@ -23,9 +23,10 @@ namespace DRAVOTRO
             statusUser.Text = "当前用户：" + Login.MainUname;
             toolStripStatusLabel6.Text = "角色：" + Login.Rolename;
             statusTime.Text = "登录时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm");
-            // The default module first, so that a stock reminder that checkrole opens in Panelm stays.
-            LoadForm();
+            // The rights first, so that the default module shows them; a stock reminder that
+            // checkrole opens in Panelm stays in place of it.
             checkrole();
+            if (Panelm.Controls.Count == 0) LoadForm();
             timer1.Start();
         }
 

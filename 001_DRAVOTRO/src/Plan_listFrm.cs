@@ -178,7 +178,7 @@ namespace DRAVOTRO
         {
             string sql = "select a.plan_id from (x_plan a left join x_planpy  b on a.plan_id= b.plan_id)  where  b.plan_id='" + plan_id + "'";
             DataTable dt = con.getDT(sql);
-            if ( (dt.Rows.Count>0 )|| Login.MainLoginname != "admin")
+            if ( (dt.Rows.Count>0 )&& Login.MainLoginname != "admin")
             {
                 MessageBox.Show("此计划已有评阅信息，不能删除！");
                 return true;
