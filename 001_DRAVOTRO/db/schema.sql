@@ -38,11 +38,30 @@ create table x_sys (s_id integer primary key, s_taxrate varchar(10), s_amountxsw
 create table x_kcorp (kcorp_id serial primary key, kcorp_name varchar(100), kcorp_man integer default 0,
   kcorp_add varchar(200), kcorp_mobile varchar(50), kcorp_linkman varchar(50));
 create table x_link (link_id serial primary key, link_corp integer, link_nextdate varchar(20));
-create table x_product (pro_id serial primary key, pro_code varchar(50), pro_name varchar(100), pro_spec varchar(100));
+create table x_product (pro_id serial primary key, pro_code varchar(50), pro_name varchar(100), pro_spec varchar(100),
+  pro_sort integer default 0, pro_gunit integer default 0, pro_price numeric(18,4) default 0);
 create table x_proitem (proitem_id serial primary key, proitem_pro integer, proitem_unit varchar(20), proitem_rate numeric(18,4));
 create table x_prostock (prostock_id serial primary key, pro_id integer, pro_stock integer, pro_loweramount numeric(18,4));
--- 出入库明细: the stock ledger, with the balance after each line.
-create table x_proinoutitem (item_id serial primary key, pro_id integer, pro_stock integer, pro_jcamount numeric(18,4));
+-- 出入库明细: the stock ledger (API.Ledger), with the balance after each line.
+create table x_proinoutitem (item_id serial primary key, pro_id integer, pro_stock integer, pro_jcamount numeric(18,4),
+  item_sort varchar(20), item_code varchar(50), item_date varchar(20), item_pcode varchar(50) default '',
+  item_begintime varchar(20) default '', item_endtime varchar(20) default '', item_amount numeric default 0,
+  item_price numeric default 0, item_money numeric default 0, pro_jcmoney numeric default 0);
+-- 代码表: x_<thing> (thing_id, thing_name), as API.CodeFrm edits them; bank and city have one more column.
+do $$
+declare t text;
+begin
+  foreach t in array string_to_array('prosort,gunit,unit,gx,farm,staffsort,applysort,filesort,transportsort,paysort,bank,incomesort,payoutsort,ksort,source,industry,area,city,phase,servicesort', ',') loop
+    execute format('create table %I (%I serial primary key, %I varchar(100))', 'x_' || t, t || '_id', t || '_name');
+  end loop;
+end $$;
+alter table x_bank add column bank_account varchar(50);
+alter table x_city add column city_area integer;
+-- 仓库, 货品库存初使化 (each row posted to the ledger as kind QC), 物料清单 (a part of a product).
+create table x_stock (stock_id serial primary key, stock_name varchar(100), stock_add varchar(200), stock_remark varchar(200));
+create table x_stockinit (stockinit_id serial primary key, stockinit_pro integer, stockinit_stock integer,
+  stockinit_amount numeric(18,4), stockinit_price numeric(18,4), stockinit_date varchar(20));
+create table x_bom (bom_id serial primary key, bom_pro integer, bom_part integer, bom_amount numeric(18,4));
 create table x_plan (plan_id serial primary key, plan_name varchar(100), plan_oper integer, plan_sort varchar(10),
   plan_content text, plan_begintime varchar(20), plan_endtime varchar(20), plan_addtime varchar(20), plan_zj text);
 -- 计划评阅: the reviews of a plan.

@@ -15,7 +15,6 @@ namespace DRAVOTRO
     public class Apply_listFrm : Form { public Apply_listFrm(int a0) { } }
     public class Staff_listFrm : Form { public Staff_listFrm() { } }
     public class Dept_listFrm : Form { public Dept_listFrm() { } }
-    public class Staffsort_listFrm : Form { public Staffsort_listFrm() { } }
     public class Logon_listFrm : Form { public Logon_listFrm() { } }
     public class Log_listFrm : Form { public Log_listFrm() { } }
     public class SysFrm : Form { public SysFrm() { } }
@@ -26,24 +25,11 @@ namespace DRAVOTRO
     public class DatabeginFrm : Form { public DatabeginFrm() { } }
     public class McountFrm : Form { public McountFrm() { } }
     public class DF_listFrm : Form { public DF_listFrm(string a0) { } }
-    public class Applysort_listFrm : Form { public Applysort_listFrm() { } }
-    public class Filesort_listFrm : Form { public Filesort_listFrm() { } }
-    public class Transportsort_listFrm : Form { public Transportsort_listFrm() { } }
-    public class Paysort_listFrm : Form { public Paysort_listFrm() { } }
-    public class Bank_listFrm : Form { public Bank_listFrm() { } }
-    public class Incomesort_listFrm : Form { public Incomesort_listFrm() { } }
-    public class Payoutsort_listFrm : Form { public Payoutsort_listFrm() { } }
     public class Corp_listFrm : Form { public Corp_listFrm() { } }
     public class CorpFrm : Form { public CorpFrm(int a0, int a1) { } }
     public class Kcorp_listFrm : Form { public Kcorp_listFrm() { } }
     public class KcorpFrm : Form { public KcorpFrm(int a0) { } }
     public class Kcorp_selectFrm : Form { public Kcorp_selectFrm(int a0) { } }
-    public class Ksort_listFrm : Form { public Ksort_listFrm() { } }
-    public class Source_listFrm : Form { public Source_listFrm() { } }
-    public class Industry_listFrm : Form { public Industry_listFrm() { } }
-    public class Area_listFrm : Form { public Area_listFrm() { } }
-    public class City_listFrm : Form { public City_listFrm() { } }
-    public class Phase_listFrm : Form { public Phase_listFrm() { } }
     public class Linkman_listFrm : Form { public Linkman_listFrm() { } }
     public class Link_listFrm : Form { public Link_listFrm() { } }
     public class LinkFrm : Form { public LinkFrm(int a0, string a1, string a2, string a3) { } }
@@ -53,17 +39,6 @@ namespace DRAVOTRO
     public class Service_listFrm : Form { public Service_listFrm() { } }
     public class ServiceFrm : Form { public ServiceFrm(int a0, string a1, string a2) { } }
     public class Servicepd_listFrm : Form { public Servicepd_listFrm() { } }
-    public class Servicesort_listFrm : Form { public Servicesort_listFrm() { } }
-    public class Pro_listFrm : Form { public Pro_listFrm() { } }
-    public class Prosort_listFrm : Form { public Prosort_listFrm() { } }
-    public class Gunit_listFrm : Form { public Gunit_listFrm() { } }
-    public class Unit_listFrm : Form { public Unit_listFrm() { } }
-    public class Stock_listFrm : Form { public Stock_listFrm() { } }
-    public class StockFrm : Form { public StockFrm(int a0) { } }
-    public class Stockinit_listFrm : Form { public Stockinit_listFrm() { } }
-    public class Bom_listFrm : Form { public Bom_listFrm() { } }
-    public class GX_listFrm : Form { public GX_listFrm() { } }
-    public class Farm_listFrm : Form { public Farm_listFrm() { } }
     public class Buyq_listFrm : Form { public Buyq_listFrm(string a0) { } }
     public class BuyqFrm : Form { public BuyqFrm(string a0) { } }
     public class Buyorder_listFrm : Form { public Buyorder_listFrm(string a0) { } }

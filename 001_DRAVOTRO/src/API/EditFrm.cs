@@ -40,14 +40,26 @@ namespace DRAVOTRO.API
 
         protected T Field<T>(string column, string label, T control, int height = 23) where T : Control
         {
-            control.Name = column;
+            Place(label, control, height).Name = column;
+            if (row != null && control is TextBox) control.Text = Convert.ToString(row[column]);
+            fields.Add(new KeyValuePair<string, Control>(column, control));
+            return control;
+        }
+
+        /// <summary>Places a control under the fields that is no column of the row, such as a grid of its lines.</summary>
+        protected T Place<T>(string label, T control, int height = 23) where T : Control
+        {
             control.SetBounds(100, y, 320, height);
             Controls.Add(new Label { Text = label, Location = new Point(15, y + 4), AutoSize = true });
             Controls.Add(control);
-            if (row != null && control is TextBox) control.Text = Convert.ToString(row[column]);
-            fields.Add(new KeyValuePair<string, Control>(column, control));
             y += height + 12;
             return control;
+        }
+
+        /// <summary>Combo items from a query's first two columns (value, text), after the given ones.</summary>
+        protected ListItem[] Items(string sql, params ListItem[] first)
+        {
+            return first.Concat(con.getDT(sql).Rows.Cast<DataRow>().Select(r => new ListItem(Convert.ToString(r[0]), Convert.ToString(r[1])))).ToArray();
         }
 
         protected TextBox TextField(string column, string label, bool multiline = false)
@@ -93,7 +105,12 @@ namespace DRAVOTRO.API
             return true;
         }
 
-        static object Value(Control c)
+        /// <summary>Runs after the row is written, with id set: saves what belongs to it.</summary>
+        protected virtual void Saved()
+        {
+        }
+
+        protected static object Value(Control c)
         {
             if (c is DateTimePicker) return ((DateTimePicker)c).Value.ToString("yyyy-MM-dd");
             return c is ComboBox ? ((ComboBox)c).SelectedValue : c.Text.Trim();
@@ -116,6 +133,7 @@ namespace DRAVOTRO.API
                 values.Add(id);
                 con.getExec("update " + table + " set " + string.Join(",", cols.Select((c, i) => c + "=@p" + i)) + " where " + key + "=@p" + cols.Count, values.ToArray());
             }
+            Saved();
             MessageBox.Show("保存数据成功!");
             if (refreshData != null) refreshData(this, EventArgs.Empty);
             DialogResult = DialogResult.OK;
