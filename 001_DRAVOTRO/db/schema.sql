@@ -26,20 +26,26 @@ begin
   end loop;
 end $$;
 
-create table x_staff (staff_id serial primary key, staff_name varchar(50), staff_dept integer, logonname varchar(50),
-  staff_password varchar(50), staff_role integer);
+create table x_staff (staff_id serial primary key, staff_name varchar(50), staff_dept integer, logonname varchar(50) default '',
+  staff_password varchar(50) default '', staff_role integer default 0, staff_sort integer default 0, staff_sex varchar(10),
+  staff_phone varchar(50), staff_mobile varchar(50));
 create table x_company (c_id serial primary key, c_endtime varchar(200), c_ip varchar(50), c_database varchar(50),
   c_user varchar(50), c_ktcode varchar(50), c_yfs varchar(200));
 create table x_log (l_id serial primary key, l_loginname varchar(50), l_logintime varchar(20), l_loginrole varchar(50),
   l_loginmach varchar(100), l_logincpu varchar(200));
 create table x_sys (s_id integer primary key, s_taxrate varchar(10), s_amountxsw integer, s_pricexsw integer,
   s_buyflow integer, s_saleflow integer, s_kcorpbigamount integer, s_fstock integer, s_updateprice integer,
-  s_linkawoke varchar(1), s_stoawoke varchar(1));
+  s_linkawoke varchar(1), s_stoawoke varchar(1), s_comname varchar(100), s_comadd varchar(200), s_comtel varchar(50),
+  s_comfax varchar(50), s_combank varchar(100), s_comtax varchar(50));
+-- 月结: the closed months (yyyy-MM); 自定义列: the names of the custom columns diy1..diy5 of x_kcorp and x_product.
+create table x_mcount (mcount_id serial primary key, mcount_month varchar(7), mcount_man integer, mcount_time varchar(20));
+create table x_df (df_id serial primary key, df_sort varchar(10), df_no integer, df_name varchar(50));
 create table x_kcorp (kcorp_id serial primary key, kcorp_name varchar(100), kcorp_man integer default 0,
   kcorp_add varchar(200), kcorp_mobile varchar(50), kcorp_linkman varchar(50));
 create table x_link (link_id serial primary key, link_corp integer, link_nextdate varchar(20));
 create table x_product (pro_id serial primary key, pro_code varchar(50), pro_name varchar(100), pro_spec varchar(100),
-  pro_sort integer default 0, pro_gunit integer default 0, pro_price numeric(18,4) default 0);
+  pro_sort integer default 0, pro_gunit integer default 0, pro_price numeric(18,4) default 0,
+  pro_diy1 varchar(100), pro_diy2 varchar(100), pro_diy3 varchar(100), pro_diy4 varchar(100), pro_diy5 varchar(100));
 create table x_proitem (proitem_id serial primary key, proitem_pro integer, proitem_unit varchar(20), proitem_rate numeric(18,4));
 create table x_prostock (prostock_id serial primary key, pro_id integer, pro_stock integer, pro_loweramount numeric(18,4));
 -- 出入库明细: the stock ledger (API.Ledger), with the balance after each line.

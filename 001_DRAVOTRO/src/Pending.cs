@@ -13,18 +13,6 @@ namespace DRAVOTRO
     public class File_listFrm : Form { public File_listFrm(int a0) { } }
     public class Task_listFrm : Form { public Task_listFrm(int a0) { } }
     public class Apply_listFrm : Form { public Apply_listFrm(int a0) { } }
-    public class Staff_listFrm : Form { public Staff_listFrm() { } }
-    public class Dept_listFrm : Form { public Dept_listFrm() { } }
-    public class Logon_listFrm : Form { public Logon_listFrm() { } }
-    public class Log_listFrm : Form { public Log_listFrm() { } }
-    public class SysFrm : Form { public SysFrm() { } }
-    public class SysdiyFrm : Form { public SysdiyFrm() { } }
-    public class CompanyFrm : Form { public CompanyFrm() { } }
-    public class DatabackupFrm : Form { public DatabackupFrm() { } }
-    public class DatarestoreFrm : Form { public DatarestoreFrm() { } }
-    public class DatabeginFrm : Form { public DatabeginFrm() { } }
-    public class McountFrm : Form { public McountFrm() { } }
-    public class DF_listFrm : Form { public DF_listFrm(string a0) { } }
     public class Corp_listFrm : Form { public Corp_listFrm() { } }
     public class CorpFrm : Form { public CorpFrm(int a0, int a1) { } }
     public class Kcorp_listFrm : Form { public Kcorp_listFrm() { } }

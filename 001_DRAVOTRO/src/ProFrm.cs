@@ -27,6 +27,7 @@ namespace DRAVOTRO
             ChoiceField("pro_sort", "货品类型：", Items("select prosort_id, prosort_name from x_prosort order by 1", new ListItem("0", "")));
             ChoiceField("pro_gunit", "单位组：", Items("select gunit_id, gunit_name from x_gunit order by 1", new ListItem("0", "")));
             TextField("pro_price", "参考价格：");
+            foreach (DataRow r in DF_listFrm.Columns(con, "pro").Rows) TextField("pro_diy" + r[0], r[1] + "：");
             units.Columns.Add("proitem_unit", "单位");
             units.Columns.Add("proitem_rate", "换算率");
             foreach (DataRow r in con.getDT("select proitem_unit, proitem_rate from x_proitem where proitem_pro=@p0 order by proitem_rate, proitem_id", id).Rows)

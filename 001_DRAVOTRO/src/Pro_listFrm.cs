@@ -8,6 +8,7 @@ namespace DRAVOTRO
             select = "select a.*, s.prosort_name, g.gunit_name from x_product a left join x_prosort s on s.prosort_id = a.pro_sort left join x_gunit g on g.gunit_id = a.pro_gunit";
             search = "a.pro_code, a.pro_name, a.pro_spec";
             s_add = s_edit = s_del = s_print = Login.s_pro;
+            foreach (System.Data.DataRow r in DF_listFrm.Columns(con, "pro").Rows) AddColumn("pro_diy" + r[0], r[1].ToString());
         }
 
         protected override API.EditFrm Dialog(int id)

@@ -21,8 +21,13 @@ namespace DRAVOTRO.API
             Size = new Size(720, 420);
             StartPosition = FormStartPosition.CenterParent;
             foreach (string[] c in columns.Split('|').Select(c => c.Split(':')))
-                dv_grid.Columns.Add(new DataGridViewTextBoxColumn { Name = c[0], DataPropertyName = c[0], HeaderText = c[1] });
+                AddColumn(c[0], c[1]);
             Controls.Add(dv_grid);
+        }
+
+        protected void AddColumn(string name, string header)
+        {
+            dv_grid.Columns.Add(new DataGridViewTextBoxColumn { Name = name, DataPropertyName = name, HeaderText = header });
         }
 
         protected void Bind(string sql, params object[] values)
