@@ -151,24 +151,31 @@ namespace DRAVOTRO.Tests
         }
 
         [Fact]
-        public void A_named_custom_column_shows_in_the_product_list()
+        public void A_named_custom_column_shows_in_the_customer_list_and_its_dialog()
         {
             string header = null;
+            Label label = null;
             try
             {
                 MainFrmTests.Session(m =>
                 {
-                    Ui.Call(m, "tmprodiy_Click", null, EventArgs.Empty);
-                    header = ProductTests.Screen(m, "tmpro_Click").Controls.OfType<DataGridView>().Single().Columns["pro_diy2"].HeaderText;
+                    Ui.Call(m, "tmkcorpdiy_Click", null, EventArgs.Empty);
+                    header = ProductTests.Screen(m, "tmkcorplist_Click").Controls.OfType<DataGridView>().Single().Columns["kcorp_diy2"].HeaderText;
+                    Ui.Call(m, "tmkcorp_Click", null, EventArgs.Empty);
                 }, f =>
                 {
-                    ProductTests.Grid(f).Rows[1].Cells["df_name"].Value = "颜色";
-                    Click(f, "btn_save");
+                    if (f is KcorpFrm) label = f.Controls.OfType<Label>().SingleOrDefault(l => l.Text == "开票抬头：");
+                    else
+                    {
+                        ProductTests.Grid(f).Rows[1].Cells["df_name"].Value = "开票抬头";
+                        Click(f, "btn_save");
+                    }
                     f.Close();
                 });
             }
             finally { db.getExec("delete from x_df"); }
-            Assert.Equal("颜色", header);
+            Assert.Equal("开票抬头", header);
+            Assert.NotNull(label);
         }
     }
 }

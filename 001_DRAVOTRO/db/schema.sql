@@ -41,8 +41,21 @@ create table x_sys (s_id integer primary key, s_taxrate varchar(10), s_amountxsw
 create table x_mcount (mcount_id serial primary key, mcount_month varchar(7), mcount_man integer, mcount_time varchar(20));
 create table x_df (df_id serial primary key, df_sort varchar(10), df_no integer, df_name varchar(50));
 create table x_kcorp (kcorp_id serial primary key, kcorp_name varchar(100), kcorp_man integer default 0,
-  kcorp_add varchar(200), kcorp_mobile varchar(50), kcorp_linkman varchar(50));
-create table x_link (link_id serial primary key, link_corp integer, link_nextdate varchar(20));
+  kcorp_add varchar(200), kcorp_mobile varchar(50), kcorp_linkman varchar(50), kcorp_sort integer default 0,
+  kcorp_source integer default 0, kcorp_industry integer default 0, kcorp_area integer default 0, kcorp_city integer default 0,
+  kcorp_zq integer default 0, kcorp_addtime varchar(20), kcorp_diy1 varchar(100), kcorp_diy2 varchar(100),
+  kcorp_diy3 varchar(100), kcorp_diy4 varchar(100), kcorp_diy5 varchar(100));
+create table x_link (link_id serial primary key, link_corp integer, link_nextdate varchar(20), link_phase integer default 0,
+  link_content text, link_date varchar(20), link_man integer);
+-- 供应商, 联系人, 要货需求, 售后服务 (state 0 new, 1 dispatched to service_man, 2 done).
+create table x_corp (corp_id serial primary key, corp_name varchar(100), corp_linkman varchar(50), corp_mobile varchar(50),
+  corp_tel varchar(50), corp_add varchar(200), corp_bank varchar(100), corp_account varchar(50), corp_remark varchar(200));
+create table x_linkman (linkman_id serial primary key, linkman_kcorp integer, linkman_name varchar(50), linkman_duty varchar(50),
+  linkman_mobile varchar(50), linkman_tel varchar(50));
+create table x_kcorpjh (kcorpjh_id serial primary key, kcorpjh_kcorp integer, kcorpjh_pro integer, kcorpjh_amount numeric(18,4),
+  kcorpjh_date varchar(20), kcorpjh_remark varchar(200));
+create table x_service (service_id serial primary key, service_kcorp integer, service_pro integer default 0, service_sort integer default 0,
+  service_content text, service_date varchar(20), service_state varchar(1) default '0', service_man integer default 0, service_oper integer);
 create table x_product (pro_id serial primary key, pro_code varchar(50), pro_name varchar(100), pro_spec varchar(100),
   pro_sort integer default 0, pro_gunit integer default 0, pro_price numeric(18,4) default 0,
   pro_diy1 varchar(100), pro_diy2 varchar(100), pro_diy3 varchar(100), pro_diy4 varchar(100), pro_diy5 varchar(100));
@@ -75,7 +88,7 @@ create table x_planpy (planpy_id serial primary key, plan_id integer, planpy_con
 create table x_insms (insms_id serial primary key, insms_state varchar(10), insms_toman integer, insms_fromman integer,
   insms_content text, insms_sendtime varchar(20));
 create table x_sale (sale_id serial primary key, sale_code varchar(50), sale_kcorp integer, sale_linkman varchar(50),
-  sale_mobile varchar(50), sale_add varchar(200));
+  sale_mobile varchar(50), sale_add varchar(200), sale_date varchar(20), sale_tally varchar(1) default '0');
 
 -- Seed rows. x_company stays empty: its c_endtime and c_yfs are licence data that only the vendor writes.
 insert into x_sys values (1, '17', 2, 2, 1, 1, 0, 0, 0, '1', '1');

@@ -159,7 +159,7 @@ void tm_addcorp_Click(object sender, EventArgs e) {
     }
 }
 void tm_corplist_Click(object sender, EventArgs e) {
-    if (Login.s_viewkcorp != "1")
+    if (Login.s_viewcorp != "1")
     {
         MessageBox.Show("无相关权限!");
     }

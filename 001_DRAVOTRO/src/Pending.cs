@@ -13,20 +13,6 @@ namespace DRAVOTRO
     public class File_listFrm : Form { public File_listFrm(int a0) { } }
     public class Task_listFrm : Form { public Task_listFrm(int a0) { } }
     public class Apply_listFrm : Form { public Apply_listFrm(int a0) { } }
-    public class Corp_listFrm : Form { public Corp_listFrm() { } }
-    public class CorpFrm : Form { public CorpFrm(int a0, int a1) { } }
-    public class Kcorp_listFrm : Form { public Kcorp_listFrm() { } }
-    public class KcorpFrm : Form { public KcorpFrm(int a0) { } }
-    public class Kcorp_selectFrm : Form { public Kcorp_selectFrm(int a0) { } }
-    public class Linkman_listFrm : Form { public Linkman_listFrm() { } }
-    public class Link_listFrm : Form { public Link_listFrm() { } }
-    public class LinkFrm : Form { public LinkFrm(int a0, string a1, string a2, string a3) { } }
-    public class KcorpzqawokeFrm : Form { public KcorpzqawokeFrm() { } }
-    public class KcorpjhFrm : Form { public KcorpjhFrm(int a0) { } }
-    public class KcorpinfoRptFrm : Form { public KcorpinfoRptFrm() { } }
-    public class Service_listFrm : Form { public Service_listFrm() { } }
-    public class ServiceFrm : Form { public ServiceFrm(int a0, string a1, string a2) { } }
-    public class Servicepd_listFrm : Form { public Servicepd_listFrm() { } }
     public class Buyq_listFrm : Form { public Buyq_listFrm(string a0) { } }
     public class BuyqFrm : Form { public BuyqFrm(string a0) { } }
     public class Buyorder_listFrm : Form { public Buyorder_listFrm(string a0) { } }
