@@ -87,8 +87,24 @@ create table x_plan (plan_id serial primary key, plan_name varchar(100), plan_op
 create table x_planpy (planpy_id serial primary key, plan_id integer, planpy_content text, planpy_oper integer, planpy_time varchar(20));
 create table x_insms (insms_id serial primary key, insms_state varchar(10), insms_toman integer, insms_fromman integer,
   insms_content text, insms_sendtime varchar(20));
-create table x_sale (sale_id serial primary key, sale_code varchar(50), sale_kcorp integer, sale_linkman varchar(50),
-  sale_mobile varchar(50), sale_add varchar(200), sale_date varchar(20), sale_tally varchar(1) default '0');
+-- 单据 (API.BillFrm): x_<bill> with its header, partner (<bill>_kcorp a customer, <bill>_corp a supplier) and tally
+-- state, and its lines in x_<bill>item.
+do $$
+declare b text[];
+begin
+  foreach b slice 1 in array array[['quote','kcorp'],['saleorder','kcorp'],['sale','kcorp'],['saleft','kcorp']] loop
+    execute format('create table %1$I (%2$s_id serial primary key, %2$s_code varchar(50), %2$s_date varchar(20), %2$s_sort integer default 1,
+      %2$s_%3$s integer default 0, %2$s_stock integer default 0, %2$s_stock2 integer default 0, %2$s_man integer default 0,
+      %2$s_linkman varchar(50), %2$s_mobile varchar(50), %2$s_add varchar(200), %2$s_termtime varchar(20), %2$s_from varchar(50) default '''',
+      %2$s_money numeric default 0, %2$s_remark varchar(200), %2$s_tally varchar(1) default ''0'', %2$s_tallyman integer,
+      %2$s_tallytime varchar(20), %2$s_oper integer, %2$s_close varchar(1) default ''0'')', 'x_' || b[1], b[1], b[2]);
+    execute format('create table %1$I (item_id serial primary key, %2$s_code varchar(50), pro_id integer, item_unit varchar(20),
+      item_pcode varchar(50) default '''', item_begintime varchar(20) default '''', item_endtime varchar(20) default '''',
+      item_amount numeric default 0, item_yprice numeric default 0, item_rebate numeric default 100, item_zprice numeric default 0,
+      item_zmoney numeric default 0, item_taxrate numeric default 0, item_price numeric default 0, item_taxmoney numeric default 0,
+      item_money numeric default 0, item_remark varchar(200))', 'x_' || b[1] || 'item', b[1]);
+  end loop;
+end $$;
 
 -- Seed rows. x_company stays empty: its c_endtime and c_yfs are licence data that only the vendor writes.
 insert into x_sys values (1, '17', 2, 2, 1, 1, 0, 0, 0, '1', '1');

@@ -21,16 +21,6 @@ namespace DRAVOTRO
     public class BuyFrm : Form { public BuyFrm(string a0, string a1, int a2, string a3) { } }
     public class Buyft_listFrm : Form { public Buyft_listFrm(string a0) { } }
     public class BuyftFrm : Form { public BuyftFrm(string a0) { } }
-    public class Quote_listFrm : Form { public Quote_listFrm(string a0) { } }
-    public class QuoteFrm : Form { public QuoteFrm(string a0, string a1) { } }
-    public class Saleorder_listFrm : Form { public Saleorder_listFrm(string a0) { } }
-    public class SaleorderFrm : Form { public SaleorderFrm(string a0, string a1) { } }
-    public class Sale_listFrm : Form { public Sale_listFrm(string a0) { } }
-    public class Saleft_listFrm : Form { public Saleft_listFrm(string a0) { } }
-    public class SaleftFrm : Form { public SaleftFrm(string a0) { } }
-    public class Orderzz_listFrm : Form { public Orderzz_listFrm() { } }
-    public class RebateFrm : Form { public RebateFrm() { } }
-    public class Chittyitem_selectFrm : Form { public Chittyitem_selectFrm(string a0, string a1, string a2, string a3, string a4) { } }
     public class Reqpro_listFrm : Form { public Reqpro_listFrm(string a0) { } }
     public class ReqproFrm : Form { public ReqproFrm(string a0, string a1) { } }
     public class Outpro_listFrm : Form { public Outpro_listFrm(string a0) { } }
@@ -113,5 +103,4 @@ namespace DRAVOTRO
     public class GzFrm : Form { public GzFrm(string a0) { } }
     public class GZ_listFrm : Form { public GZ_listFrm(string a0) { } }
     public class GZFF_listFrm : Form { public GZFF_listFrm() { } }
-    public class SaleFrm : Form { public SaleFrm(string a0, string a1, string a2, int a3) { } }
 }

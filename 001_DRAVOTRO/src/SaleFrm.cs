@@ -7,7 +7,7 @@ using DRAVOTRO.API;
 using ComponentFactory.Krypton.Toolkit;
 namespace DRAVOTRO
 {
-	public partial class SaleFrm : System.Windows.Forms.Form
+	public partial class SaleFrm : API.BillFrm
 	{
 		void sm_del_Click(object sender, EventArgs e)
 		{
