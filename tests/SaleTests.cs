@@ -26,7 +26,7 @@ namespace DRAVOTRO.Tests
         internal static void Clean()
         {
             db.getExec("delete from x_proinoutitem where pro_id in (select pro_id from x_product where pro_code like 'T-%')");
-            foreach (string t in "quote,saleorder,sale,saleft".Split(','))
+            foreach (string t in "quote,saleorder,sale,saleft,buyq,buyorder,buy,buyft".Split(','))
             {
                 db.getExec("delete from x_" + t + "item");
                 db.getExec("delete from x_" + t);

@@ -13,14 +13,6 @@ namespace DRAVOTRO
     public class File_listFrm : Form { public File_listFrm(int a0) { } }
     public class Task_listFrm : Form { public Task_listFrm(int a0) { } }
     public class Apply_listFrm : Form { public Apply_listFrm(int a0) { } }
-    public class Buyq_listFrm : Form { public Buyq_listFrm(string a0) { } }
-    public class BuyqFrm : Form { public BuyqFrm(string a0) { } }
-    public class Buyorder_listFrm : Form { public Buyorder_listFrm(string a0) { } }
-    public class BuyorderFrm : Form { public BuyorderFrm(string a0, string a1, int a2) { } }
-    public class Buy_listFrm : Form { public Buy_listFrm(string a0) { } }
-    public class BuyFrm : Form { public BuyFrm(string a0, string a1, int a2, string a3) { } }
-    public class Buyft_listFrm : Form { public Buyft_listFrm(string a0) { } }
-    public class BuyftFrm : Form { public BuyftFrm(string a0) { } }
     public class Reqpro_listFrm : Form { public Reqpro_listFrm(string a0) { } }
     public class ReqproFrm : Form { public ReqproFrm(string a0, string a1) { } }
     public class Outpro_listFrm : Form { public Outpro_listFrm(string a0) { } }
