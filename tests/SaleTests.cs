@@ -26,11 +26,12 @@ namespace DRAVOTRO.Tests
         internal static void Clean()
         {
             db.getExec("delete from x_proinoutitem where pro_id in (select pro_id from x_product where pro_code like 'T-%')");
-            foreach (string t in "quote,saleorder,sale,saleft,buyq,buyorder,buy,buyft".Split(','))
+            foreach (string t in "quote,saleorder,sale,saleft,buyq,buyorder,buy,buyft,stomove,stocheck,stobad,assemble".Split(','))
             {
                 db.getExec("delete from x_" + t + "item");
                 db.getExec("delete from x_" + t);
             }
+            db.getExec("delete from x_bom");
             db.getExec("delete from x_proitem where proitem_pro in (select pro_id from x_product where pro_code like 'T-%')");
             db.getExec("delete from x_product where pro_code like 'T-%'");
             db.getExec("delete from x_stock where stock_name like 'T-%'");

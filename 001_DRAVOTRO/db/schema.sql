@@ -92,7 +92,7 @@ create table x_insms (insms_id serial primary key, insms_state varchar(10), insm
 do $$
 declare b text[];
 begin
-  foreach b slice 1 in array array[['quote','kcorp'],['saleorder','kcorp'],['sale','kcorp'],['saleft','kcorp'],['buyq','kcorp'],['buyorder','corp'],['buy','corp'],['buyft','kcorp']] loop
+  foreach b slice 1 in array array[['quote','kcorp'],['saleorder','kcorp'],['sale','kcorp'],['saleft','kcorp'],['buyq','kcorp'],['buyorder','corp'],['buy','corp'],['buyft','kcorp'],['reqpro','farm'],['outpro','farm'],['stomove','kcorp'],['updateprice','kcorp'],['stobad','kcorp'],['stocheck','kcorp'],['assemble','kcorp'],['dismantle','kcorp'],['stootherin','kcorp'],['stootherout','kcorp'],['stoinout','kcorp']] loop
     execute format('create table %1$I (%2$s_id serial primary key, %2$s_code varchar(50), %2$s_date varchar(20), %2$s_sort integer default 1,
       %2$s_%3$s integer default 0, %2$s_stock integer default 0, %2$s_stock2 integer default 0, %2$s_man integer default 0,
       %2$s_linkman varchar(50), %2$s_mobile varchar(50), %2$s_add varchar(200), %2$s_termtime varchar(20), %2$s_from varchar(50) default '''',

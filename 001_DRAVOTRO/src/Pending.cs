@@ -13,29 +13,6 @@ namespace DRAVOTRO
     public class File_listFrm : Form { public File_listFrm(int a0) { } }
     public class Task_listFrm : Form { public Task_listFrm(int a0) { } }
     public class Apply_listFrm : Form { public Apply_listFrm(int a0) { } }
-    public class Reqpro_listFrm : Form { public Reqpro_listFrm(string a0) { } }
-    public class ReqproFrm : Form { public ReqproFrm(string a0, string a1) { } }
-    public class Outpro_listFrm : Form { public Outpro_listFrm(string a0) { } }
-    public class OutproFrm : Form { public OutproFrm(string a0, string a1) { } }
-    public class Stockmove_listFrm : Form { public Stockmove_listFrm(string a0) { } }
-    public class StockmoveFrm : Form { public StockmoveFrm(string a0) { } }
-    public class Updateprice_listFrm : Form { public Updateprice_listFrm(string a0) { } }
-    public class UpdatepriceFrm : Form { public UpdatepriceFrm(string a0) { } }
-    public class Stobad_listFrm : Form { public Stobad_listFrm(string a0) { } }
-    public class StobadFrm : Form { public StobadFrm(string a0) { } }
-    public class Stocheck_listFrm : Form { public Stocheck_listFrm(string a0) { } }
-    public class StocheckFrm : Form { public StocheckFrm(string a0) { } }
-    public class Assemble_listFrm : Form { public Assemble_listFrm(string a0) { } }
-    public class AssembleFrm : Form { public AssembleFrm(string a0) { } }
-    public class Dismantle_listFrm : Form { public Dismantle_listFrm(string a0) { } }
-    public class DismantleFrm : Form { public DismantleFrm(string a0) { } }
-    public class Stootherin_listFrm : Form { public Stootherin_listFrm(string a0) { } }
-    public class StootherinFrm : Form { public StootherinFrm(string a0) { } }
-    public class Stootherout_listFrm : Form { public Stootherout_listFrm(string a0) { } }
-    public class StootheroutFrm : Form { public StootheroutFrm(string a0) { } }
-    public class Stockinout_listFrm : Form { public Stockinout_listFrm(string a0) { } }
-    public class StockinoutFrm : Form { public StockinoutFrm(string a0, string a1, string a2) { } }
-    public class Costshare_listFrm : Form { public Costshare_listFrm(string a0) { } }
     public class Stock_showFrm : Form { public Stock_showFrm() { } }
     public class Stockinoutitem_listFrm : Form { public Stockinoutitem_listFrm(string a0) { } }
     public class Prostock_showFrm : Form { public Prostock_showFrm() { } }

@@ -18,7 +18,7 @@ namespace DRAVOTRO.API
 
         /// <param name="partner">"kcorp", "corp" or null: whose name the list shows.</param>
         public BillListFrm(string title, string thing, string state, string partner, Func<string, BillFrm> open)
-            : base(title, "x_" + thing, thing + "_id", thing + "_code:单号|" + thing + "_date:日期|" + (partner == null ? "" : "partner_name:" + (partner == "corp" ? "供应商" : "客户") + "|")
+            : base(title, "x_" + thing, thing + "_id", thing + "_code:单号|" + thing + "_date:日期|" + (partner == null ? "" : "partner_name:" + (partner == "corp" ? "供应商" : partner == "farm" ? "车间" : "客户") + "|")
                 + "stock_name:仓库|staff_name:经手人|" + thing + "_money:金额|state_name:状态|" + thing + "_remark:备注")
         {
             this.thing = thing;

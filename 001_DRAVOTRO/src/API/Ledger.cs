@@ -54,6 +54,20 @@ namespace DRAVOTRO.API
             return null;
         }
 
+        /// <summary>The moving average cost of the product in the warehouse (0 with no stock).</summary>
+        public static decimal Cost(DataBaseConn con, int pro, int stock)
+        {
+            DataTable last = con.getDT("select pro_jcamount, pro_jcmoney from x_proinoutitem where pro_id=@p0 and pro_stock=@p1 order by item_id desc limit 1", pro, stock);
+            return last.Rows.Count == 0 || (decimal)last.Rows[0][0] <= 0 ? 0 : (decimal)last.Rows[0][1] / (decimal)last.Rows[0][0];
+        }
+
+        /// <summary>The balance of the product in the warehouse.</summary>
+        public static decimal Balance(DataBaseConn con, int pro, int stock)
+        {
+            DataTable last = con.getDT("select pro_jcamount from x_proinoutitem where pro_id=@p0 and pro_stock=@p1 order by item_id desc limit 1", pro, stock);
+            return last.Rows.Count == 0 ? 0 : (decimal)last.Rows[0][0];
+        }
+
         /// <summary>Appends the rows that undo what the bill has posted (its untally); null or the refusal, as Post.</summary>
         public static string Reverse(DataBaseConn con, string kind, string code, string date)
         {
