@@ -18,7 +18,7 @@ namespace DRAVOTRO.Tests
             int b = ProductTests.Id("insert into x_product (pro_code, pro_name, pro_price) values ('T-S02', '螺母', 20) returning pro_id");
             db.getExec("insert into x_proitem (proitem_pro, proitem_unit, proitem_rate) values (@p0, '个', 1), (@p0, '盒', 10), (@p1, '个', 1)", a, b);
             db.getExec("insert into x_kcorp (kcorp_name, kcorp_man, kcorp_add, kcorp_linkman, kcorp_mobile) values ('T-客户', 0, '东街1号', '钱先生', '13700000000')");
-            db.getExec("insert into x_corp (corp_name) values ('T-供应商')");
+            db.getExec("insert into x_corp (corp_name) values ('T-供应商'), ('T-客户')");
             API.Ledger.Post(db, "QC", "T", "2026-01-01", new[] { new API.Ledger.Line { pro = a, stock = stock, amount = 10, price = 4 }, new API.Ledger.Line { pro = b, stock = stock, amount = 10, price = 6 } });
             return new[] { stock, a, b };
         }
@@ -26,7 +26,7 @@ namespace DRAVOTRO.Tests
         internal static void Clean()
         {
             db.getExec("delete from x_proinoutitem where pro_id in (select pro_id from x_product where pro_code like 'T-%')");
-            foreach (string t in "quote,saleorder,sale,saleft,buyq,buyorder,buy,buyft,stomove,stocheck,stobad,assemble".Split(','))
+            foreach (string t in "quote,saleorder,sale,saleft,buyq,buyorder,buy,buyft,stomove,stocheck,stobad,assemble,collection,payment,cv,bankinout".Split(','))
             {
                 db.getExec("delete from x_" + t + "item");
                 db.getExec("delete from x_" + t);

@@ -92,19 +92,22 @@ create table x_insms (insms_id serial primary key, insms_state varchar(10), insm
 do $$
 declare b text[];
 begin
-  foreach b slice 1 in array array[['quote','kcorp'],['saleorder','kcorp'],['sale','kcorp'],['saleft','kcorp'],['buyq','kcorp'],['buyorder','corp'],['buy','corp'],['buyft','kcorp'],['reqpro','farm'],['outpro','farm'],['stomove','kcorp'],['updateprice','kcorp'],['stobad','kcorp'],['stocheck','kcorp'],['assemble','kcorp'],['dismantle','kcorp'],['stootherin','kcorp'],['stootherout','kcorp'],['stoinout','kcorp']] loop
+  foreach b slice 1 in array array[['quote','kcorp'],['saleorder','kcorp'],['sale','kcorp'],['saleft','kcorp'],['buyq','kcorp'],['buyorder','corp'],['buy','corp'],['buyft','kcorp'],['reqpro','farm'],['outpro','farm'],['stomove','kcorp'],['updateprice','kcorp'],['stobad','kcorp'],['stocheck','kcorp'],['assemble','kcorp'],['dismantle','kcorp'],['stootherin','kcorp'],['stootherout','kcorp'],['stoinout','kcorp'],['collection','kcorp'],['payment','corp'],['cv','kcorp'],['income','kcorp'],['payout','kcorp'],['bankinout','kcorp']] loop
     execute format('create table %1$I (%2$s_id serial primary key, %2$s_code varchar(50), %2$s_date varchar(20), %2$s_sort integer default 1,
       %2$s_%3$s integer default 0, %2$s_stock integer default 0, %2$s_stock2 integer default 0, %2$s_man integer default 0,
       %2$s_linkman varchar(50), %2$s_mobile varchar(50), %2$s_add varchar(200), %2$s_termtime varchar(20), %2$s_from varchar(50) default '''',
       %2$s_money numeric default 0, %2$s_remark varchar(200), %2$s_tally varchar(1) default ''0'', %2$s_tallyman integer,
-      %2$s_tallytime varchar(20), %2$s_oper integer, %2$s_close varchar(1) default ''0'')', 'x_' || b[1], b[1], b[2]);
+      %2$s_tallytime varchar(20), %2$s_oper integer, %2$s_close varchar(1) default ''0'', %2$s_bank integer default 0,
+      %2$s_bank2 integer default 0, %2$s_paysort integer default 0)', 'x_' || b[1], b[1], b[2]);
     execute format('create table %1$I (item_id serial primary key, %2$s_code varchar(50), pro_id integer, item_unit varchar(20),
       item_pcode varchar(50) default '''', item_begintime varchar(20) default '''', item_endtime varchar(20) default '''',
       item_amount numeric default 0, item_yprice numeric default 0, item_rebate numeric default 100, item_zprice numeric default 0,
       item_zmoney numeric default 0, item_taxrate numeric default 0, item_price numeric default 0, item_taxmoney numeric default 0,
-      item_money numeric default 0, item_remark varchar(200))', 'x_' || b[1] || 'item', b[1]);
+      item_money numeric default 0, item_remark varchar(200), item_from varchar(100) default '''')', 'x_' || b[1] || 'item', b[1]);
   end loop;
 end $$;
+-- 往来核销: the supplier (of the customer's name) whose payable a write-off reduces.
+alter table x_cv add column cv_corp integer default 0;
 
 -- Seed rows. x_company stays empty: its c_endtime and c_yfs are licence data that only the vendor writes.
 insert into x_sys values (1, '17', 2, 2, 1, 1, 0, 0, 0, '1', '1');

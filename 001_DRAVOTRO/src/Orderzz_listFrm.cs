@@ -3,12 +3,12 @@ using System.Windows.Forms;
 
 namespace DRAVOTRO
 {
-    /// <summary>订单追溯: the tallied sale orders and, for the chosen one, the sales that took its lines; 结案 closes or reopens an order.</summary>
+    /// <summary>订单追溯: the tallied sale orders with what was sold and received against them and, for the chosen one, the sales that took its lines; 结案 closes or reopens an order.</summary>
     public class Orderzz_listFrm : API.GridFrm
     {
         readonly DataGridView dv_item = new DataGridView { Name = "dv_item", Dock = DockStyle.Bottom, Height = 160, ReadOnly = true, AllowUserToAddRows = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
 
-        public Orderzz_listFrm() : base("订单追溯", "saleorder_code:订单号|saleorder_date:日期|kcorp_name:客户|saleorder_money:订单金额|sale_money:已销售金额|close_name:状态")
+        public Orderzz_listFrm() : base("订单追溯", "saleorder_code:订单号|saleorder_date:日期|kcorp_name:客户|saleorder_money:订单金额|sale_money:已销售金额|collection_money:已收款|close_name:状态")
         {
             Size = new System.Drawing.Size(900, 560);
             Button btn_close = new Button { Name = "btn_close", Text = "结案/取消结案", Dock = DockStyle.Top };
@@ -23,7 +23,8 @@ namespace DRAVOTRO
         {
             Bind("select a.*, b.kcorp_name, case a.saleorder_close when '1' then '已结案' else '执行中' end as close_name,"
                 + " (select coalesce(sum(case when sale_sort = 2 then -sale_money else sale_money end), 0) from x_sale where sale_from = a.saleorder_code and sale_tally = '1') as sale_money"
-                + " from x_saleorder a left join x_kcorp b on b.kcorp_id = a.saleorder_kcorp where a.saleorder_tally = '1' order by a.saleorder_code desc");
+                + ", (select coalesce(sum(i.item_money), 0) from x_collectionitem i join x_collection c on c.collection_code = i.collection_code join x_sale s on s.sale_code = i.item_from"
+                + " where s.sale_from = a.saleorder_code and c.collection_tally = '1') as collection_money from x_saleorder a left join x_kcorp b on b.kcorp_id = a.saleorder_kcorp where a.saleorder_tally = '1' order by a.saleorder_code desc");
         }
 
         string Code()

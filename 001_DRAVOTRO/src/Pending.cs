@@ -42,24 +42,6 @@ namespace DRAVOTRO
     public class Saleprofit_listFrm : Form { public Saleprofit_listFrm() { } }
     public class Comprofit_listFrm : Form { public Comprofit_listFrm() { } }
     public class Profititem_listFrm : Form { public Profititem_listFrm(string a0, string a1, string a2, string a3, string a4) { } }
-    public class Collection_listFrm : Form { public Collection_listFrm(string a0) { } }
-    public class CollectionFrm : Form { public CollectionFrm(string a0, string a1, string a2) { } }
-    public class Payment_listFrm : Form { public Payment_listFrm(string a0) { } }
-    public class PaymentFrm : Form { public PaymentFrm(string a0, string a1, string a2) { } }
-    public class CV_listFrm : Form { public CV_listFrm(string a0) { } }
-    public class CVFrm : Form { public CVFrm(string a0) { } }
-    public class Income_listFrm : Form { public Income_listFrm(string a0) { } }
-    public class IncomeFrm : Form { public IncomeFrm(string a0) { } }
-    public class Payout_listFrm : Form { public Payout_listFrm(string a0) { } }
-    public class PayoutFrm : Form { public PayoutFrm(string a0) { } }
-    public class Bankinout_listFrm : Form { public Bankinout_listFrm(string a0) { } }
-    public class BankinoutFrm : Form { public BankinoutFrm(string a0) { } }
-    public class Collectionsum_listFrm : Form { public Collectionsum_listFrm() { } }
-    public class Collectionitem_listFrm : Form { public Collectionitem_listFrm(string a0) { } }
-    public class Paymentsum_listFrm : Form { public Paymentsum_listFrm() { } }
-    public class Paymentitem_listFrm : Form { public Paymentitem_listFrm(string a0) { } }
-    public class YSitem_listFrm : Form { public YSitem_listFrm(string a0) { } }
-    public class YFitem_listFrm : Form { public YFitem_listFrm(string a0) { } }
     public class Gzx_listFrm : Form { public Gzx_listFrm() { } }
     public class GzgsFrm : Form { public GzgsFrm() { } }
     public class GZbaseFrm : Form { public GZbaseFrm() { } }

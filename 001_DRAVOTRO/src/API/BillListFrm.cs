@@ -4,6 +4,12 @@ using System.Windows.Forms;
 
 namespace DRAVOTRO.API
 {
+    /// <summary>A bill that its list opens by code and tallies or untallies unseen.</summary>
+    public interface IBill
+    {
+        void Tallybill(bool on);
+    }
+
     /// <summary>
     /// A list of bills of x_&lt;thing&gt;: "0" all, "1" 未审核, "2" 已审核, over a date range and the
     /// key search; add and open (double-click) through the kind's bill, delete an untallied one,
@@ -12,14 +18,15 @@ namespace DRAVOTRO.API
     public class BillListFrm : ListFrm
     {
         readonly string thing, state;
-        readonly Func<string, BillFrm> open;
+        readonly Func<string, IBill> open;
         protected readonly DateTimePicker txtbegintime = new DateTimePicker { Name = "txtbegintime", Format = DateTimePickerFormat.Short, Width = 100, Value = DateTime.Today.AddYears(-1) };
         protected readonly DateTimePicker txtendtime = new DateTimePicker { Name = "txtendtime", Format = DateTimePickerFormat.Short, Width = 100 };
 
         /// <param name="partner">"kcorp", "corp" or null: whose name the list shows.</param>
-        public BillListFrm(string title, string thing, string state, string partner, Func<string, BillFrm> open)
+        /// <param name="stock">Whether the bills have a warehouse (the cash bills have none).</param>
+        public BillListFrm(string title, string thing, string state, string partner, Func<string, IBill> open, bool stock = true)
             : base(title, "x_" + thing, thing + "_id", thing + "_code:单号|" + thing + "_date:日期|" + (partner == null ? "" : "partner_name:" + (partner == "corp" ? "供应商" : partner == "farm" ? "车间" : "客户") + "|")
-                + "stock_name:仓库|staff_name:经手人|" + thing + "_money:金额|state_name:状态|" + thing + "_remark:备注")
+                + (stock ? "stock_name:仓库|" : "") + "staff_name:经手人|" + thing + "_money:金额|state_name:状态|" + thing + "_remark:备注")
         {
             this.thing = thing;
             this.state = state;
@@ -54,14 +61,14 @@ namespace DRAVOTRO.API
         protected override void lb_add_Clicked(object sender, EventArgs e)
         {
             if (!Allowed(s_add)) return;
-            open("").ShowDialog();
+            ((Form)open("")).ShowDialog();
             BindData();
         }
 
         protected override void lb_update_Clicked(object sender, EventArgs e)
         {
             if (Code() == "") return;
-            open(Code()).ShowDialog();
+            ((Form)open(Code())).ShowDialog();
             BindData();
         }
 

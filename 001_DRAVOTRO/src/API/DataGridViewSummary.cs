@@ -63,7 +63,7 @@ namespace DRAVOTRO.API
         void PaintSummary(object sender, PaintEventArgs e)
         {
             using (Font bold = new Font(Font, FontStyle.Bold))
-            using (Brush brush = new SolidBrush(SummaryRowForeColor))
+            using (Brush brush = new SolidBrush(SummaryRowForeColor.IsEmpty ? ForeColor : SummaryRowForeColor))
             {
                 e.Graphics.DrawString(SummaryHeaderText ?? "合计", SummaryHeaderBold ? bold : Font, brush, 2, 4);
                 if (summaryColumns == null) return;

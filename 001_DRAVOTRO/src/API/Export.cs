@@ -8,6 +8,17 @@ namespace DRAVOTRO.API
     /// <summary>导出: writes a grid as an Excel workbook (XML Spreadsheet 2003, which Excel opens).</summary>
     public class Export
     {
+        /// <summary>打印: the grid in a print preview under its title, or 没有找到打印机! where there is no printer.</summary>
+        public static void PrintGrid(string title, DataGridView grid)
+        {
+            if (System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count <= 0)
+            {
+                MessageBox.Show("没有找到打印机!");
+                return;
+            }
+            new DGVPrinter { Title = title, PageNumbers = true, ShowTotalPageNumber = true, PorportionalColumns = true, HeaderCellAlignment = System.Drawing.StringAlignment.Near }.PrintPreviewDataGridView(grid);
+        }
+
         public static void ExportTOExcel(string title, DataGridView grid)
         {
             using (SaveFileDialog dlg = new SaveFileDialog { Filter = "Excel文件(*.xls)|*.xls", FileName = title + ".xls" })

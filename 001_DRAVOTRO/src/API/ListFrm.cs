@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 
 namespace DRAVOTRO.API
@@ -137,14 +136,7 @@ namespace DRAVOTRO.API
 
         private void lb_print_Clicked(object sender, EventArgs e)
         {
-            if (!Allowed(s_print)) return;
-            if (PrinterSettings.InstalledPrinters.Count <= 0)
-            {
-                MessageBox.Show("没有找到打印机!");
-                return;
-            }
-            DGVPrinter printer = new DGVPrinter { Title = Text, PageNumbers = true, ShowTotalPageNumber = true, PorportionalColumns = true, HeaderCellAlignment = StringAlignment.Near };
-            printer.PrintPreviewDataGridView(dv_grid);
+            if (Allowed(s_print)) Export.PrintGrid(Text, dv_grid);
         }
     }
 }
