@@ -14,7 +14,7 @@ namespace DRAVOTRO.Tests
             return Convert.ToDecimal(db.getDT("select pro_jcmoney / pro_jcamount from x_proinoutitem where pro_id=@p0 and pro_stock=@p1 order by item_id desc limit 1", pro, stock).Rows[0][0]);
         }
 
-        static void Price(Form f, decimal price)
+        internal static void Price(Form f, decimal price)
         {
             DataGridView g = MainFrmTests.Get<DataGridView>(f, "dv_grid");
             int row = g.Rows.Count - 2;

@@ -13,6 +13,11 @@ namespace DRAVOTRO.API
     /// </summary>
     public static class Ledger
     {
+        /// <summary>The name of a row's bill kind (item_sort), as SQL over the row alias l.</summary>
+        public const string KindName = "case l.item_sort when 'QC' then '期初库存' when 'XS' then '销售单' when 'XT' then '销售退货' when 'CG' then '采购单' when 'CT' then '采购退货'"
+            + " when 'LL' then '领料单' when 'TL' then '退料单' when 'DB' then '调拨单' when 'TJ' then '调价单' when 'BS' then '报损单' when 'PD' then '盘点单' when 'ZZ' then '组装单'"
+            + " when 'CX' then '拆卸单' when 'QR' then '其他收货单' when 'QF' then '其他发货单' when 'CR' then '出入库单' when 'CF' then '采购费用分摊' else l.item_sort end";
+
         public class Line
         {
             public int pro, stock;

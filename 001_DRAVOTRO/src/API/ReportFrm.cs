@@ -36,6 +36,12 @@ namespace DRAVOTRO.API
             Load += (s, e) => BindData();
         }
 
+        /// <summary>A report of the present (stock on hand) takes no dates.</summary>
+        protected void NoDates()
+        {
+            foreach (Control c in bar.Controls) if (c is DateTimePicker || c.Text == "日期：") c.Visible = false;
+        }
+
         protected void BindData()
         {
             if (right != "1") { MessageBox.Show("无相关权限!"); return; }
