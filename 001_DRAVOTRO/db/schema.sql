@@ -109,6 +109,22 @@ end $$;
 -- 往来核销: the supplier (of the customer's name) whose payable a write-off reduces.
 alter table x_cv add column cv_corp integer default 0;
 
+-- 工资: wage items (1 加项, 2 减项, with an optional formula), base wages, piece-rate and hourly records, the tax
+-- brackets, and the monthly sheets (a value per staff member and item) with their payments.
+create table x_gzx (gzx_id serial primary key, gzx_name varchar(50), gzx_sort varchar(1) default '1', gzx_gs varchar(500) default '');
+create table x_gzbase (gzbase_id serial primary key, gzbase_staff integer, gzbase_money numeric(18,2));
+create table x_jjgz (jjgz_id serial primary key, jjgz_staff integer, jjgz_gx integer, jjgz_amount numeric(18,4), jjgz_price numeric(18,4),
+  jjgz_money numeric(18,2), jjgz_date varchar(20));
+create table x_jsgz (jsgz_id serial primary key, jsgz_staff integer, jsgz_hours numeric(18,2), jsgz_price numeric(18,4), jsgz_money numeric(18,2),
+  jsgz_date varchar(20));
+create table x_incometax (incometax_id serial primary key, incometax_from numeric(18,2), incometax_to numeric(18,2),
+  incometax_rate numeric(8,2), incometax_deduct numeric(18,2));
+create table x_gz (gz_id serial primary key, gz_code varchar(20), gz_month varchar(7), gz_tally varchar(1) default '0', gz_tallyman integer,
+  gz_tallytime varchar(20));
+create table x_gzitem (item_id serial primary key, gz_code varchar(20), staff_id integer, item_name varchar(50), item_money numeric(18,2));
+create table x_gzff (gzff_id serial primary key, gz_code varchar(20), staff_id integer, gzff_date varchar(20), gzff_money numeric(18,2));
+alter table x_sys add column s_tcrate numeric(8,2) default 0, add column s_taxbase numeric(18,2) default 5000;
+
 -- Seed rows. x_company stays empty: its c_endtime and c_yfs are licence data that only the vendor writes.
 insert into x_sys values (1, '17', 2, 2, 1, 1, 0, 0, 0, '1', '1');
 insert into x_dept (dept_name, dept_parent) values ('总公司', 0), ('销售部', 1), ('销售一组', 2);

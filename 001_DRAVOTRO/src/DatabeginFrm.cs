@@ -13,7 +13,7 @@ namespace DRAVOTRO
     {
         const string keep = "x_sys,x_setrole,x_staff,x_dept,x_company,x_log,x_df,x_product,x_proitem,x_prostock,x_stock,x_bom,x_kcorp,x_corp,x_linkman,"
             + "x_prosort,x_gunit,x_unit,x_gx,x_farm,x_staffsort,x_applysort,x_filesort,x_transportsort,x_paysort,x_bank,x_incomesort,x_payoutsort,"
-            + "x_ksort,x_source,x_industry,x_area,x_city,x_phase,x_servicesort,x_gzx,x_incometax";
+            + "x_ksort,x_source,x_industry,x_area,x_city,x_phase,x_servicesort,x_gzx,x_incometax,x_gzbase";
         readonly API.DataBaseConn con = new API.DataBaseConn();
 
         public DatabeginFrm()
