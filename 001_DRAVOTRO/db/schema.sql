@@ -125,6 +125,19 @@ create table x_gzitem (item_id serial primary key, gz_code varchar(20), staff_id
 create table x_gzff (gzff_id serial primary key, gz_code varchar(20), staff_id integer, gzff_date varchar(20), gzff_money numeric(18,2));
 alter table x_sys add column s_tcrate numeric(8,2) default 0, add column s_taxbase numeric(18,2) default 5000;
 
+-- 办公: notices, SMS sent, daily reports, documents and whom they are shared with, tasks, approval requests
+-- (state 0 waiting, 1 approved, 2 refused).
+create table x_news (news_id serial primary key, news_title varchar(100), news_content text, news_man integer, news_time varchar(20));
+create table x_sms (sms_id serial primary key, sms_mobile varchar(50), sms_content text, sms_man integer, sms_time varchar(20), sms_answer varchar(200));
+create table x_affair (affair_id serial primary key, affair_date varchar(20), affair_content text, affair_man integer);
+create table x_file (file_id serial primary key, file_name varchar(200), file_sort integer default 0, file_path varchar(300), file_man integer,
+  file_time varchar(20));
+create table x_fileshare (fileshare_id serial primary key, file_id integer, staff_id integer);
+create table x_task (task_id serial primary key, task_name varchar(100), task_content text, task_man integer, task_toman integer default 0,
+  task_fzman integer default 0, task_begintime varchar(20), task_endtime varchar(20), task_progress integer default 0, task_state varchar(1) default '0');
+create table x_apply (apply_id serial primary key, apply_sort integer default 0, apply_title varchar(100), apply_content text, apply_man integer,
+  apply_toman integer, apply_time varchar(20), apply_state varchar(1) default '0', apply_remark varchar(200), apply_checktime varchar(20));
+
 -- Seed rows. x_company stays empty: its c_endtime and c_yfs are licence data that only the vendor writes.
 insert into x_sys values (1, '17', 2, 2, 1, 1, 0, 0, 0, '1', '1');
 insert into x_dept (dept_name, dept_parent) values ('总公司', 0), ('销售部', 1), ('销售一组', 2);

@@ -65,8 +65,8 @@ namespace DRAVOTRO.API
             using (Font bold = new Font(Font, FontStyle.Bold))
             using (Brush brush = new SolidBrush(SummaryRowForeColor.IsEmpty ? ForeColor : SummaryRowForeColor))
             {
+                if (summaryColumns == null || summaryColumns.Length == 0) return;
                 e.Graphics.DrawString(SummaryHeaderText ?? "合计", SummaryHeaderBold ? bold : Font, brush, 2, 4);
-                if (summaryColumns == null) return;
                 foreach (DataGridViewColumn c in Columns)
                 {
                     if (!c.Visible || (Array.IndexOf(summaryColumns, c.Name) < 0 && Array.IndexOf(summaryColumns, c.DataPropertyName) < 0)) continue;
