@@ -113,5 +113,29 @@ namespace DRAVOTRO.Tests
             Assert.Equal(new[] { "2 60.00" }, sums.Select(r => r.Split(' ')[0] + " " + decimal.Parse(r.Split(' ')[1]).ToString("0.00")));
             Assert.Equal(1, deposits);
         }
+
+        [Fact]
+        public void Other_income_takes_an_item_of_its_code_table_and_is_listed_once_tallied()
+        {
+            db.getExec("insert into x_incomesort (incomesort_name) values ('T-利息')");
+            int listed = -1;
+            try
+            {
+                MainFrmTests.Session(m =>
+                {
+                    Ui.Call(m, "tmincome_Click", null, EventArgs.Empty);
+                    listed = ProductTests.Grid(ProductTests.Screen(m, "tmincomelist_Click")).Rows.Count;
+                }, f =>
+                {
+                    ProductTests.Grid(f).Rows.Add("T-利息", "12.5", "");
+                    SaleTests.Menu(f, "tm_coset");
+                    SaleTests.Menu(f, "tm_tally");
+                    f.Close();
+                });
+                Assert.Equal("T-利息 12.5", db.getDT("select item_from || ' ' || item_money::float from x_incomeitem").Rows[0][0]);
+            }
+            finally { db.getExec("delete from x_incomeitem; delete from x_income; delete from x_incomesort"); }
+            Assert.Equal(1, listed);
+        }
     }
 }

@@ -186,5 +186,26 @@ namespace DRAVOTRO.Tests
             }
             finally { Clean(); }
         }
+
+        [Fact]
+        public void A_customer_is_given_to_another_owner()
+        {
+            int id = Customer("T-待分配", 0);
+            try
+            {
+                MainFrmTests.Session(m =>
+                {
+                    API.ListFrm list = ProductTests.Screen(m, "tmkcorplist_Click");
+                    ProductTests.Pick(list, "kcorp_name", "T-待分配");
+                    Ui.Call(list.Controls.Find("lb_allot", true)[0], "OnClick", EventArgs.Empty);
+                }, f =>
+                {
+                    ProductTests.Choose(f, "kcorp_man", "李销售");
+                    ProductTests.Save(f);
+                });
+                Assert.Equal(3, ProductTests.Id("select kcorp_man from x_kcorp where kcorp_id=@p0", id));
+            }
+            finally { Clean(); }
+        }
     }
 }

@@ -42,10 +42,10 @@ namespace DRAVOTRO.Tests
             Assert.False((bool)Ui.Call(license, "TO_CheckLicense", "C1", "DRAVOTRO", Convert.ToBase64String(new byte[16])));
         }
 
-        [Fact]
-        public void Uploadftp_works_against_a_local_ftp_server_with_its_own_account()
+        /// <summary>Starts tests/ftpserver.py on 127.0.0.1:21 with Uploadftp's account over a new root holding dravotro/.</summary>
+        internal static Process FtpServer(out string root)
         {
-            string root = Path.Combine(Path.GetTempPath(), "dravotro-ftp-" + Guid.NewGuid().ToString("N"));
+            root = Path.Combine(Path.GetTempPath(), "dravotro-ftp-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(root, "dravotro"));
             string script = Path.Combine(Path.GetDirectoryName(new Uri(typeof(LibraryTests).Assembly.CodeBase).LocalPath), "ftpserver.py");
             Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", script + " " + root + " clientftp <ftp-password>") { UseShellExecute = false });
@@ -54,6 +54,14 @@ namespace DRAVOTRO.Tests
                 try { new TcpClient("127.0.0.1", 21).Close(); break; }
                 catch (SocketException) { Thread.Sleep(100); }
             }
+            return server;
+        }
+
+        [Fact]
+        public void Uploadftp_works_against_a_local_ftp_server_with_its_own_account()
+        {
+            string root;
+            Process server = FtpServer(out root);
             string content = new string('数', 1000) + new string('x', 2000);
             string local = Path.Combine(root, "report.txt"), down = Path.Combine(root, "down.txt"), part = Path.Combine(root, "part.txt");
             File.WriteAllText(local, content);

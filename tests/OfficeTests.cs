@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -70,15 +68,8 @@ namespace DRAVOTRO.Tests
         [Fact]
         public void A_document_shared_with_a_staff_member_is_found_and_downloaded_by_them_and_deleted_by_its_owner()
         {
-            string root = Path.Combine(Path.GetTempPath(), "dravotro-ftp-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(root, "dravotro"));
-            string script = Path.Combine(Path.GetDirectoryName(new Uri(typeof(OfficeTests).Assembly.CodeBase).LocalPath), "ftpserver.py");
-            Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", script + " " + root + " clientftp <ftp-password>") { UseShellExecute = false });
-            for (int i = 0; i < 100; i++)
-            {
-                try { new TcpClient("127.0.0.1", 21).Close(); break; }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
+            string root;
+            Process server = LibraryTests.FtpServer(out root);
             string local = Path.Combine(root, "T-周报.txt"), down = Path.Combine(Environment.CurrentDirectory, "T-周报.txt");
             File.WriteAllText(local, "本周完成三个项目");
             Action ftp = () => { Login.serviceip = "127.0.0.1"; Login.serviceuser = "test"; };

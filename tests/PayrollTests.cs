@@ -42,8 +42,6 @@ namespace DRAVOTRO.Tests
         {
             string today = DateTime.Today.ToString("yyyy-MM-dd");
             db.getExec("insert into x_gzx (gzx_name, gzx_sort, gzx_gs) values ('奖金', '1', '基本工资 * 0.1'), ('扣款', '2', '')");
-            db.getExec("insert into x_gzbase (gzbase_staff, gzbase_money) values (2, 6000), (3, 4000)");
-            db.getExec("insert into x_jjgz (jjgz_staff, jjgz_amount, jjgz_price, jjgz_money, jjgz_date) values (3, 100, 5, 500, @p0)", today);
             db.getExec("insert into x_jsgz (jsgz_staff, jsgz_hours, jsgz_price, jsgz_money, jsgz_date) values (2, 10, 30, 300, @p0)", today);
             db.getExec("insert into x_sale (sale_code, sale_man, sale_money, sale_tally, sale_date) values ('T-XS', 3, 1000, '1', @p0)", today);
             db.getExec("insert into x_incometax (incometax_from, incometax_to, incometax_rate, incometax_deduct) values (0, 3000, 3, 0), (3000, 12000, 10, 210)");
@@ -51,6 +49,25 @@ namespace DRAVOTRO.Tests
             string[] sheet = null;
             try
             {
+                MainFrmTests.Session(m =>
+                {
+                    Ui.Call(m, "tmgzbase_Click", null, EventArgs.Empty);
+                    Ui.Call(m, "tmjjgz_Click", null, EventArgs.Empty);
+                }, f =>
+                {
+                    if (f is GZbaseFrm)
+                    {
+                        foreach (DataGridViewRow r in ProductTests.Grid(f).Rows) r.Cells[2].Value = new[] { "", "6000", "4000" }[r.Index];
+                        ((Button)f.Controls["btn_save"]).PerformClick();
+                        f.Close();
+                        return;
+                    }
+                    ProductTests.Choose(f, "jjgz_staff", "李销售");
+                    f.Controls["jjgz_amount"].Text = "100";
+                    f.Controls["jjgz_price"].Text = "5";
+                    ProductTests.Save(f);
+                });
+                Assert.Equal(500m, Convert.ToDecimal(db.getDT("select jjgz_money from x_jjgz").Rows[0][0]));
                 Ui ui = MainFrmTests.Session(m =>
                 {
                     Ui.Call(m, "tmgz_Click", null, EventArgs.Empty);

@@ -177,5 +177,52 @@ namespace DRAVOTRO.Tests
             Assert.Equal("开票抬头", header);
             Assert.NotNull(label);
         }
+
+        [Fact]
+        public void A_month_is_closed_once()
+        {
+            try
+            {
+                Ui ui = MainFrmTests.Session(m => Ui.Call(m, "tmmcount_Click", null, EventArgs.Empty), f => { Click(f, "btn_ok"); Click(f, "btn_ok"); f.Close(); });
+                Assert.Equal(new[] { "月结成功!", "该月已经月结!", "确实要退出系统？" }, ui.Messages);
+                Assert.True(McountFrm.Closed(db, DateTime.Today.ToString("yyyy-MM-dd")));
+            }
+            finally { db.getExec("delete from x_mcount"); }
+        }
+
+        [Fact]
+        public void An_operator_whose_login_is_taken_away_can_no_longer_log_in()
+        {
+            try
+            {
+                MainFrmTests.Session(m => Ui.Call(m, "sm_logonset_Click", null, EventArgs.Empty), f =>
+                {
+                    ProductTests.Pick(f, "logonname", "li");
+                    Ui.Call(f, "lb_del_Clicked", null, EventArgs.Empty);
+                    f.Close();
+                });
+                Assert.Equal("登录信息有误!", Ui.Run(u => LoginTests.LogIn(u, "li", "123456", 3)).Messages.Single());
+                Assert.Single(db.getDT("select 1 from x_staff where staff_name='李销售'").Rows);
+            }
+            finally { db.getExec("update x_staff set logonname='li', staff_password='123456', staff_role=3 where staff_name='李销售'"); }
+        }
+
+        [Fact]
+        public void The_login_log_shows_and_deletes_the_rows_of_a_login_name()
+        {
+            int shown = 0;
+            db.getExec("insert into x_log (l_loginname, l_logintime) values ('T-old', @p0), ('T-old', @p0)", DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd HH:mm"));
+            MainFrmTests.Session(m => Ui.Call(m, "tm_log_Click", null, EventArgs.Empty), f =>
+            {
+                f.Controls.Find("txtkey", true)[0].Text = "T-old";
+                Click(f, "btn_search");
+                shown = ProductTests.Grid(f).Rows.Count;
+                Click(f, "btn_del");
+                f.Close();
+            });
+            Assert.Equal(2, shown);
+            Assert.Empty(db.getDT("select 1 from x_log where l_loginname='T-old'").Rows);
+            Assert.NotEmpty(db.getDT("select 1 from x_log where l_loginname='admin'").Rows);
+        }
     }
 }
