@@ -29,7 +29,9 @@ namespace DRAVOTRO.Tests
                 {
                     foreach (string h in new[] { "tm_buy_Click", "tmsale_Click", "tmsaleout_Click" }) Ui.Call(m, h, null, EventArgs.Empty);
                     rows = new[] { Row(m, "tmstock_Click", "T-S01", "amount", "cost"), Row(m, "tmstockfc_Click", "T-S01", "amount"), Row(m, "tmzmstockshow_Click", "T-S01", "opening", "inamount", "outamount", "closing"),
-                        Row(m, "tmkcorpsale_Click", "T-客户", "zmoney", "money"), Row(m, "tmprosale_Click", "T-S01", "amount", "zmoney"), Row(m, "tmproprofit_Click", "T-S01", "zmoney", "cost", "profit") };
+                        Row(m, "tmkcorpsale_Click", "T-客户", "zmoney", "money"), Row(m, "tmprosale_Click", "T-S01", "amount", "zmoney"), Row(m, "tmproprofit_Click", "T-S01", "zmoney", "cost", "profit"), Row(m, "tmstockpc_Click", "T-B1", "amount") };
+                    Ui.Call(m, "tmquadate_Click", null, EventArgs.Empty);
+                    Assert.Equal("已过期", ProductTests.Grid((Form)MainFrmTests.Panel(m).Single()).Rows[0].Cells["state"].Value);
                     Ui.Call(m, "tmkcorpsale_Click", null, EventArgs.Empty);
                     DataGridView g = ProductTests.Grid(MainFrmTests.Panel(m).Single() as Form);
                     Ui.Call(g, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["item"].Value) == "T-客户").Index));
@@ -39,6 +41,8 @@ namespace DRAVOTRO.Tests
                     SaleTests.Header(f, f is BuyFrm ? "T-供应商" : "T-客户", "T-仓");
                     SaleTests.Line(f, "T-S01", f is BuyFrm ? 10 : f.Text == "销售单" ? 4 : 1);
                     PurchaseTests.Price(f, f is BuyFrm ? 5 : 10);
+                    DataGridViewRow line = MainFrmTests.Get<DataGridView>(f, "dv_grid").Rows[0];
+                    if (f is BuyFrm) { line.Cells["item_pcode"].Value = "T-B1"; line.Cells["item_endtime"].Value = "2026-01-31"; }
                     SaleTests.Menu(f, "tm_coset");
                     SaleTests.Menu(f, "tm_tally");
                     f.Close();
@@ -46,7 +50,7 @@ namespace DRAVOTRO.Tests
                 Assert.Equal(17m, SaleTests.Balance(s[1], s[0]));
             }
             finally { SaleTests.Clean(); }
-            Assert.Equal(new[] { "17 4.5", "17", "10 11 4 17", "30 35.1", "3 30", "30 13.5 16.5" }, rows);
+            Assert.Equal(new[] { "17 4.5", "17", "10 11 4 17", "30 35.1", "3 30", "30 13.5 16.5", "10" }, rows);
             Assert.Equal(2, items);
         }
     }
