@@ -31,8 +31,8 @@ namespace DRAVOTRO
         {
             if (Login.s_databegin != "1") { MessageBox.Show("无相关权限!"); return; }
             if (MessageBox.Show("初始化将清空所有业务数据，确定吗？", "系统初使化", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-            con.getExec("do $$ begin execute (select 'truncate table ' || string_agg(quote_ident(tablename), ',') || ' restart identity' from pg_tables"
-                + " where schemaname = 'public' and not tablename = any(string_to_array('" + keep + "', ','))); end $$");
+            string tables = con.getDT("select string_agg(quote_ident(tablename), ',') from pg_tables where schemaname = 'public' and not tablename = any(@p0)", (object)keep.Split(',')).Rows[0][0].ToString();
+            con.getExec("truncate table " + tables + " restart identity");
             MessageBox.Show("系统初使化成功!");
         }
     }

@@ -44,7 +44,7 @@ namespace DRAVOTRO
             foreach (string n in Fixed.Take(4).Concat(items.Rows.Cast<DataRow>().Select(r => r[0].ToString())).Concat(Fixed.Skip(4)))
             {
                 dv_grid.Columns.Add(n, n);
-                dv_grid.Columns[n].ReadOnly = Fixed.Contains(n) || items.Select("gzx_name='" + n.Replace("'", "''") + "' and gzx_gs <> ''").Length > 0;
+                dv_grid.Columns[n].ReadOnly = Fixed.Contains(n) || items.Rows.Cast<DataRow>().Any(r => r[0].ToString() == n && r[2].ToString() != "");
             }
             dv_grid.Columns["staff_name"].ReadOnly = true;
             dv_grid.CellEndEdit += (s, e) => Reckon();
