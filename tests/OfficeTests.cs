@@ -165,5 +165,42 @@ namespace DRAVOTRO.Tests
             finally { db.getExec("delete from x_task; delete from x_apply"); }
             Assert.Equal(new[] { "已完成", "同意" }, states);
         }
+
+        [Fact]
+        public void Notices_are_read_by_all_and_written_with_their_right_and_a_daily_report_is_deleted_only_by_its_writer()
+        {
+            bool readOnly = false;
+            db.getExec("insert into x_affair (affair_date, affair_content, affair_man) values ('2026-12-01', 'T-李的日报', 3)");
+            try
+            {
+                Ui ui = MainFrmTests.Session(m =>
+                {
+                    Ui.Call(m, "tmnewslist_Click", null, EventArgs.Empty);
+                    API.ListFrm all = ProductTests.Screen(m, "tmsaffair_Click");
+                    ProductTests.Pick(all, "affair_content", "T-李的日报");
+                    Ui.Call(all, "lb_del_Clicked", null, EventArgs.Empty);
+                }, f =>
+                {
+                    if (f is News_listFrm) { Add(f); f.Close(); return; }
+                    f.Controls["news_title"].Text = "T-放假通知";
+                    ProductTests.Save(f);
+                });
+                Assert.Equal(new[] { "保存数据成功!", "确认要删除此数据吗？", "不是自己的日报，不能删除!", "确实要退出系统？" }, ui.Messages);
+                MainFrmTests.Session(m => Ui.Call(m, "tmnewslist_Click", null, EventArgs.Empty), f =>
+                {
+                    if (f is News_listFrm)
+                    {
+                        ProductTests.Grid(f).CurrentCell = ProductTests.Grid(f).Rows[0].Cells["news_title"];
+                        Ui.Call(f, "lb_update_Clicked", null, EventArgs.Empty);
+                        f.Close();
+                        return;
+                    }
+                    readOnly = !f.Controls.OfType<Button>().First(b => b.Text == "保存(S)").Visible && f.Controls["news_title"].Text == "T-放假通知";
+                    f.Close();
+                }, "zhang", "123456", 2);
+            }
+            finally { db.getExec("delete from x_news; delete from x_affair"); }
+            Assert.True(readOnly);
+        }
     }
 }

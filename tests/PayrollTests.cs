@@ -42,19 +42,32 @@ namespace DRAVOTRO.Tests
         {
             string today = DateTime.Today.ToString("yyyy-MM-dd");
             db.getExec("insert into x_gzx (gzx_name, gzx_sort, gzx_gs) values ('奖金', '1', '基本工资 * 0.1'), ('扣款', '2', '')");
-            db.getExec("insert into x_jsgz (jsgz_staff, jsgz_hours, jsgz_price, jsgz_money, jsgz_date) values (2, 10, 30, 300, @p0)", today);
             db.getExec("insert into x_sale (sale_code, sale_man, sale_money, sale_tally, sale_date) values ('T-XS', 3, 1000, '1', @p0)", today);
-            db.getExec("insert into x_incometax (incometax_from, incometax_to, incometax_rate, incometax_deduct) values (0, 3000, 3, 0), (3000, 12000, 10, 210)");
             db.getExec("update x_sys set s_tcrate=5 where s_id=1");
             string[] sheet = null;
             try
             {
                 MainFrmTests.Session(m =>
                 {
-                    Ui.Call(m, "tmgzbase_Click", null, EventArgs.Empty);
-                    Ui.Call(m, "tmjjgz_Click", null, EventArgs.Empty);
+                    foreach (string h in new[] { "tmgzbase_Click", "tmjjgz_Click", "tmjsgz_Click", "tmincometax_Click" }) Ui.Call(m, h, null, EventArgs.Empty);
                 }, f =>
                 {
+                    if (f is Incometax_listFrm)
+                    {
+                        ProductTests.Grid(f).Rows.Add("0", "3000", "3", "0");
+                        ProductTests.Grid(f).Rows.Add("3000", "12000", "10", "210");
+                        ((Button)f.Controls.Find("btn_save", true)[0]).PerformClick();
+                        f.Close();
+                        return;
+                    }
+                    if (f is JSGZFrm)
+                    {
+                        ProductTests.Choose(f, "jsgz_staff", "张经理");
+                        f.Controls["jsgz_hours"].Text = "10";
+                        f.Controls["jsgz_price"].Text = "30";
+                        ProductTests.Save(f);
+                        return;
+                    }
                     if (f is GZbaseFrm)
                     {
                         foreach (DataGridViewRow r in ProductTests.Grid(f).Rows) r.Cells[2].Value = new[] { "", "6000", "4000" }[r.Index];

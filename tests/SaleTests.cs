@@ -26,7 +26,7 @@ namespace DRAVOTRO.Tests
         internal static void Clean()
         {
             db.getExec("delete from x_proinoutitem where pro_id in (select pro_id from x_product where pro_code like 'T-%')");
-            foreach (string t in "quote,saleorder,sale,saleft,buyq,buyorder,buy,buyft,stomove,stocheck,stobad,assemble,collection,payment,cv,bankinout".Split(','))
+            foreach (string t in "quote,saleorder,sale,saleft,buyq,buyorder,buy,buyft,stomove,stocheck,stobad,assemble,updateprice,stoinout,collection,payment,cv,bankinout".Split(','))
             {
                 db.getExec("delete from x_" + t + "item");
                 db.getExec("delete from x_" + t);
@@ -278,6 +278,41 @@ namespace DRAVOTRO.Tests
             finally { Clean(); }
             Assert.Equal(new[] { new[] { "T-按订单", "T-未审核" }, new[] { "T-未审核" }, new[] { "T-按订单" } }, lists);
             Assert.Equal(46.8m, Convert.ToDecimal(traced));
+        }
+
+        [Fact]
+        public void A_sale_cost_allocation_spreads_its_expense_over_the_lines_by_money_and_shows_in_cost_sharing()
+        {
+            Setup();
+            string[] shares = null;
+            try
+            {
+                MainFrmTests.Session(m =>
+                {
+                    Ui.Call(m, "tmsale_Click", null, EventArgs.Empty);
+                    Ui.Call(m, "tmsaleft_Click", null, EventArgs.Empty);
+                    Ui.Call(m, "tmcostsharelist_Click", null, EventArgs.Empty);
+                    shares = ProductTests.Grid((Form)MainFrmTests.Panel(m).Single()).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["pro_code"].Value + " " + decimal.Parse(r.Cells["money"].Value.ToString()).ToString("0.##")).ToArray();
+                }, f =>
+                {
+                    if (f is SaleFrm)
+                    {
+                        Header(f, "T-客户", "T-仓");
+                        Line(f, "T-S01", 1);
+                        Line(f, "T-S02", 1);
+                    }
+                    else
+                    {
+                        f.Controls["txtfee"].Text = "10";
+                        ((Button)f.Controls["btn_ft"]).PerformClick();
+                    }
+                    Menu(f, "tm_coset");
+                    Menu(f, "tm_tally");
+                    f.Close();
+                });
+            }
+            finally { Clean(); }
+            Assert.Equal(new[] { "T-S01 3.33", "T-S02 6.67" }, shares);
         }
 
         static string[] CustomerTests_Column(Form f, string column)

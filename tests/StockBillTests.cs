@@ -77,5 +77,37 @@ namespace DRAVOTRO.Tests
             }
             finally { SaleTests.Clean(); }
         }
+
+        [Fact]
+        public void A_price_change_sets_the_cost_and_keeps_the_amount_and_an_in_out_bill_goes_out_by_its_sort()
+        {
+            int[] s = SaleTests.Setup();
+            decimal[] costs = new decimal[2];
+            try
+            {
+                MainFrmTests.Session(m =>
+                {
+                    Ui.Call(m, "tmupdateprice_Click", null, EventArgs.Empty);
+                    Ui.Call(m, "tmstockinout_Click", null, EventArgs.Empty);
+                }, f =>
+                {
+                    SaleTests.Header(f, null, "T-仓");
+                    SaleTests.Line(f, "T-S01", 1);
+                    if (f is UpdatepriceFrm) PurchaseTests.Price(f, 9);
+                    else ((ComboBox)f.Controls["ddlsort"]).SelectedValue = "2";
+                    Tally(f);
+                    if (f is UpdatepriceFrm)
+                    {
+                        costs[0] = API.Ledger.Cost(db, s[1], s[0]);
+                        SaleTests.Menu(f, "tm_notally");
+                        costs[1] = API.Ledger.Cost(db, s[1], s[0]);
+                    }
+                    f.Close();
+                });
+                Assert.Equal(new[] { 9m, 4m }, costs);
+                Assert.Equal(9m, SaleTests.Balance(s[1], s[0]));
+            }
+            finally { SaleTests.Clean(); }
+        }
     }
 }
