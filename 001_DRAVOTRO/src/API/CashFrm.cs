@@ -34,7 +34,7 @@ namespace DRAVOTRO.API
 
         protected ListItem[] Items(string sql, params ListItem[] first)
         {
-            return first.Concat(con.getDT(sql).Rows.Cast<DataRow>().Select(r => new ListItem(r[0].ToString(), r[1].ToString()))).ToArray();
+            return ListItem.From(con.getDT(sql), first);
         }
 
         /// <param name="partner">"kcorp" (customers), "corp" (suppliers) or null.</param>

@@ -59,7 +59,7 @@ namespace DRAVOTRO.API
         /// <summary>Combo items from a query's first two columns (value, text), after the given ones.</summary>
         protected ListItem[] Items(string sql, params ListItem[] first)
         {
-            return first.Concat(con.getDT(sql).Rows.Cast<DataRow>().Select(r => new ListItem(Convert.ToString(r[0]), Convert.ToString(r[1])))).ToArray();
+            return ListItem.From(con.getDT(sql), first);
         }
 
         protected TextBox TextField(string column, string label, bool multiline = false)
