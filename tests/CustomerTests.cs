@@ -188,6 +188,29 @@ namespace DRAVOTRO.Tests
         }
 
         [Fact]
+        public void The_customer_report_opened_from_its_menu_counts_the_customers_by_type_and_by_owner()
+        {
+            int sort = ProductTests.Id("insert into x_ksort (ksort_name) values ('T-类') returning ksort_id");
+            db.getExec("update x_kcorp set kcorp_sort=@p0 where kcorp_id in (@p1, @p2)", sort, Customer("T-甲", 3), Customer("T-乙", 3));
+            object[] byType = null, byOwner = null;
+            try
+            {
+                MainFrmTests.Session(m =>
+                {
+                    API.Modules.MenuItem(m, "tmkcorprpt").PerformClick();
+                    Form report = (Form)MainFrmTests.Panel(m).Single();
+                    Func<string, object[]> row = item => ProductTests.Grid(report).Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells["item"].Value) == item).Select(r => r.Cells["num"].Value).ToArray();
+                    byType = row("T-类");
+                    ((ComboBox)report.Controls["ddlsort"]).SelectedIndex = 4;
+                    byOwner = row("李销售");
+                });
+                Assert.Equal(new object[] { 2L }, byType);
+                Assert.Equal(new object[] { 2L }, byOwner);
+            }
+            finally { Clean(); db.getExec("delete from x_ksort where ksort_id=@p0", sort); }
+        }
+
+        [Fact]
         public void A_customer_is_given_to_another_owner()
         {
             int id = Customer("T-待分配", 0);

@@ -71,7 +71,7 @@ namespace DRAVOTRO.Tests
         }
 
         [Fact]
-        public void A_tallied_purchase_order_is_listed_under_tallied_and_not_untallied()
+        public void A_tallied_purchase_order_is_listed_under_its_tallied_module_entry_and_not_the_untallied()
         {
             SaleTests.Setup();
             int[] counts = new int[3];
@@ -80,8 +80,13 @@ namespace DRAVOTRO.Tests
                 MainFrmTests.Session(m =>
                 {
                     Ui.Call(m, "tm_buyorder_Click", null, EventArgs.Empty);
-                    string[] handlers = { "tmbuyorderlist_Click", "tmnotallybuyorderlist_Click", "tmtallybuyorderlist_Click" };
-                    for (int i = 0; i < 3; i++) counts[i] = ProductTests.Grid(ProductTests.Screen(m, handlers[i])).Rows.Count;
+                    string[] entries = { "buyorderlist", "notallybuyorderlist", "tallybuyorderlist" };
+                    for (int i = 0; i < 3; i++)
+                    {
+                        Ui.Call(m, "nvbuy_Click", null, EventArgs.Empty);
+                        ((Button)MainFrmTests.Panel(m).Single().Controls.Find(entries[i], true).Single()).PerformClick();
+                        counts[i] = ProductTests.Grid((Form)MainFrmTests.Panel(m).Single()).Rows.Count;
+                    }
                 }, f =>
                 {
                     SaleTests.Header(f, "T-供应商", "T-仓");

@@ -183,7 +183,7 @@ namespace DRAVOTRO.Tests
         {
             try
             {
-                Ui ui = MainFrmTests.Session(m => Ui.Call(m, "tmmcount_Click", null, EventArgs.Empty), f => { Click(f, "btn_ok"); Click(f, "btn_ok"); f.Close(); });
+                Ui ui = MainFrmTests.Session(m => API.Modules.MenuItem(m, "tmmcount").PerformClick(), f => { Click(f, "btn_ok"); Click(f, "btn_ok"); f.Close(); });
                 Assert.Equal(new[] { "月结成功!", "该月已经月结!", "确实要退出系统？" }, ui.Messages);
                 Assert.True(McountFrm.Closed(db, DateTime.Today.ToString("yyyy-MM-dd")));
             }

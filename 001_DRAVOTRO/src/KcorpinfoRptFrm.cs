@@ -13,13 +13,13 @@ namespace DRAVOTRO
             dv_grid.SummaryColumns = new[] { "num" };
             ddlsort.DataSource = new[] { new ListItem("ksort_name", "按客户类型"), new ListItem("source_name", "按客户来源"), new ListItem("industry_name", "按行业"),
                 new ListItem("area_name", "按地区"), new ListItem("staff_name", "按业务员") };
-            ddlsort.SelectedIndexChanged += (s, e) => BindData();
             Controls.Add(ddlsort);
-            BindData();
+            Load += (s, e) => { ddlsort.SelectedIndexChanged += (s2, e2) => BindData(); BindData(); };
         }
 
         void BindData()
         {
+            if (Login.s_kcorprpt != "1") { MessageBox.Show("无相关权限!"); return; }
             string item = ddlsort.SelectedValue.ToString();
             Bind("select coalesce(" + item + ", '(无)') as item, count(*) as num from (" + Kcorp_listFrm.Select + " where true" + Kcorp_listFrm.KcorpScope("a.kcorp_man")
                 + ") t group by 1 order by 2 desc, 1", null, ScopeIds());

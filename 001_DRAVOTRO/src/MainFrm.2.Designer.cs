@@ -222,6 +222,14 @@ namespace DRAVOTRO
             this.tmupdate = new System.Windows.Forms.ToolStripMenuItem();
             this.tmsmsrecharge = new System.Windows.Forms.ToolStripMenuItem();
             this.tmsupport = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmunit = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmbom = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmgx = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmfarm = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmcostsharelist = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmjhxq = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmkcorprpt = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmmcount = new System.Windows.Forms.ToolStripMenuItem();
             ((System.ComponentModel.ISupportInitialize)(this.Panelm)).BeginInit();
             this.LeftAV.SuspendLayout();
             this.panel1.SuspendLayout();
@@ -982,7 +990,7 @@ namespace DRAVOTRO
             this.tmsaleft,
             this.tmservice,
             this.tmhandlelist,
-            this.tmorderzz});
+            this.tmorderzz, this.tmjhxq, this.tmkcorprpt});
             this.tm_1.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
             this.tm_1.Name = "tm_1";
             this.tm_1.Size = new System.Drawing.Size(79, 20);
@@ -1086,7 +1094,7 @@ namespace DRAVOTRO
             this.tmprobad,
             this.tmstocheck,
             this.tmotherstockin,
-            this.tmotherstockout});
+            this.tmotherstockout, this.tmcostsharelist});
             this.库存管理ToolStripMenuItem.Name = "库存管理ToolStripMenuItem";
             this.库存管理ToolStripMenuItem.Size = new System.Drawing.Size(79, 20);
             this.库存管理ToolStripMenuItem.Text = "库存管理(K)";
@@ -1712,7 +1720,7 @@ namespace DRAVOTRO
             this.tmprosort,
             this.tmgunit,
             this.tmpro,
-            this.tmprodiy});
+            this.tmprodiy, this.tmunit, this.tmbom, this.tmgx, this.tmfarm});
             this.tmunitd.Name = "tmunitd";
             this.tmunitd.Size = new System.Drawing.Size(146, 22);
             this.tmunitd.Text = "货品";
@@ -1907,7 +1915,7 @@ namespace DRAVOTRO
             this.tmbaseset,
             this.tmlogonset,
             this.tmsetrole,
-            this.tmDatabegin,
+            this.tmDatabegin, this.tmmcount,
             this.tmlog,
             this.tmcom,
             this.tmbackup,
@@ -2070,6 +2078,54 @@ namespace DRAVOTRO
             this.tmsupport.Size = new System.Drawing.Size(149, 22);
             this.tmsupport.Text = "在线支持";
             this.tmsupport.Click += new System.EventHandler(this.tmsupport_Click);
+            // 
+            // tmunit
+            // 
+            this.tmunit.Name = "tmunit";
+            this.tmunit.Text = "计量单位";
+            this.tmunit.Click += new System.EventHandler(this.tmunit_Click);
+            // 
+            // tmbom
+            // 
+            this.tmbom.Name = "tmbom";
+            this.tmbom.Text = "物料清单";
+            this.tmbom.Click += new System.EventHandler(this.tmbom_Click);
+            // 
+            // tmgx
+            // 
+            this.tmgx.Name = "tmgx";
+            this.tmgx.Text = "工序";
+            this.tmgx.Click += new System.EventHandler(this.tmgx_Click);
+            // 
+            // tmfarm
+            // 
+            this.tmfarm.Name = "tmfarm";
+            this.tmfarm.Text = "车间";
+            this.tmfarm.Click += new System.EventHandler(this.tmfarm_Click);
+            // 
+            // tmcostsharelist
+            // 
+            this.tmcostsharelist.Name = "tmcostsharelist";
+            this.tmcostsharelist.Text = "成本分摊";
+            this.tmcostsharelist.Click += new System.EventHandler(this.tmcostsharelist_Click);
+            // 
+            // tmjhxq
+            // 
+            this.tmjhxq.Name = "tmjhxq";
+            this.tmjhxq.Text = "要货需求";
+            this.tmjhxq.Click += new System.EventHandler(this.tmjhxq_Click);
+            // 
+            // tmkcorprpt
+            // 
+            this.tmkcorprpt.Name = "tmkcorprpt";
+            this.tmkcorprpt.Text = "客户信息统计";
+            this.tmkcorprpt.Click += new System.EventHandler(this.tmkcorprpt_Click);
+            // 
+            // tmmcount
+            // 
+            this.tmmcount.Name = "tmmcount";
+            this.tmmcount.Text = "月结";
+            this.tmmcount.Click += new System.EventHandler(this.tmmcount_Click);
             // 
             // MainFrm
             // 

@@ -53,7 +53,7 @@ namespace DRAVOTRO
             tmdept, tmstaffsort, tmpd, tmstock, tmstocinitlist, tmunitd, tmprosort, tmgunit, tmpro, tmprodiy, tms23, tmsource, tmindustry, tmarea, tmcity, 
             tmkcorpsort, tmphase, tmservicesort, tmkcorpdiy, tmksort, tmpaysort, tmbank, tmincomesort, tmpayoutsort, 工资, tmgzx, tmgzgs, tmtransort, 
             tmfilesort, tmapplysort, tm_6, tmbaseset, tmlogonset, tmsetrole, tmDatabegin, tmlog, tmcom, tmbackup, tmrestore, tmupdatepwd, tmsysdiy, tmlogin, 
-            tmlock, tm_7, tmabout, tmhelp, tm_service, tm_train, tmupdate, tmsmsrecharge, tmsupport;
+            tmlock, tm_7, tmabout, tmhelp, tm_service, tm_train, tmupdate, tmsmsrecharge, tmsupport, tmunit, tmbom, tmgx, tmfarm, tmcostsharelist, tmjhxq, tmkcorprpt, tmmcount;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel3, toolStripStatusLabel5, statusUser, toolStripStatusLabel1, 
             toolStripStatusLabel6, toolStripStatusLabel4, toolStripStatusLabel2, statusTime, toolStripStatusLabel7, toolStripStatusLabel8, toolStripStatusLabel10;
         private VUI.NavigationPane.NavigateBar LeftAV;

@@ -841,6 +841,14 @@ namespace DRAVOTRO
             {
                 this.tmgunit.Enabled = false;
             }
+            this.tmunit.Enabled = Login.s_gunit == "1";
+            this.tmbom.Enabled = Login.s_bom == "1";
+            this.tmgx.Enabled = Login.s_gx == "1";
+            this.tmfarm.Enabled = Login.s_farm == "1";
+            this.tmcostsharelist.Enabled = Login.s_viewcostshare == "1";
+            this.tmjhxq.Enabled = Login.s_jhxq == "1";
+            this.tmkcorprpt.Enabled = Login.s_kcorprpt == "1";
+            this.tmmcount.Enabled = Login.s_mcount == "1";
             // Both custom-field items share this one flag.
             if (Login.s_conset == "1")
             {
