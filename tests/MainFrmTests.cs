@@ -39,17 +39,18 @@ namespace DRAVOTRO.Tests
         {
             db.getExec("update x_sys set s_linkawoke='2', s_stoawoke='2' where s_id=1");
             int pro = Convert.ToInt32(db.getDT("insert into x_product (pro_code, pro_name) values ('T01', '测试货品') returning pro_id").Rows[0][0]);
-            db.getExec("insert into x_prostock (pro_id, pro_stock, pro_loweramount) values (@p0, 1, 10)", pro);
-            db.getExec("insert into x_proinoutitem (pro_id, pro_stock, pro_jcamount) values (@p0, 1, 20), (@p0, 1, 3)", pro);
+            int stock = Convert.ToInt32(db.getDT("insert into x_stock (stock_name) values ('T-仓') returning stock_id").Rows[0][0]);
+            db.getExec("insert into x_prostock (pro_id, pro_stock, pro_loweramount) values (@p0, @p1, 10)", pro, stock);
+            db.getExec("insert into x_proinoutitem (pro_id, pro_stock, pro_jcamount) values (@p0, @p1, 20), (@p0, @p1, 3)", pro, stock);
             int link = Convert.ToInt32(db.getDT("insert into x_link (link_corp, link_nextdate) values (0, @p0) returning link_id", DateTime.Now.ToString("yyyy-MM-dd")).Rows[0][0]);
-            object lowStock = null;
+            object[] lowStock = null;
             int links = 0;
             try
             {
-                Ui ui = Session(m => lowStock = Get<DataGridView>(Assert.IsType<StoawokeFrm>(Panel(m).Single()), "dv_grid").Rows[0].Cells["pro_code"].Value, f => { links = Get<DataGridView>(f, "dv_grid").Rows.Count; f.Close(); });
+                Ui ui = Session(m => lowStock = new[] { "pro_code", "stock_name" }.Select(c => Get<DataGridView>(Assert.IsType<StoawokeFrm>(Panel(m).Single()), "dv_grid").Rows[0].Cells[c].Value).ToArray(), f => { links = Get<DataGridView>(f, "dv_grid").Rows.Count; f.Close(); });
                 Assert.Equal(new[] { typeof(LinkawokeFrm), typeof(MainFrm) }, ui.Dialogs.Select(f => f.GetType()));
                 Assert.Equal(1, links);
-                Assert.Equal("T01", lowStock);
+                Assert.Equal(new object[] { "T01", "T-仓" }, lowStock);
             }
             finally
             {
@@ -58,6 +59,7 @@ namespace DRAVOTRO.Tests
                 db.getExec("delete from x_prostock where pro_id=@p0", pro);
                 db.getExec("delete from x_proinoutitem where pro_id=@p0", pro);
                 db.getExec("delete from x_product where pro_id=@p0", pro);
+                db.getExec("delete from x_stock where stock_id=@p0", stock);
             }
         }
 

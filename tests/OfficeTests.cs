@@ -202,5 +202,30 @@ namespace DRAVOTRO.Tests
             finally { db.getExec("delete from x_news; delete from x_affair"); }
             Assert.True(readOnly);
         }
+
+        [Fact]
+        public void A_role_with_daily_reports_opens_its_own_from_the_oa_tree_and_is_refused_its_staffs()
+        {
+            Control[] shown = new Control[2];
+            db.getExec("update x_setrole set s_affair='1' where s_id=3");
+            try
+            {
+                Ui ui = MainFrmTests.Session(m =>
+                {
+                    TreeView tree = (TreeView)m.Controls.Find("WorkspaceFrm", true).Single().Controls["tree"];
+                    tree.ExpandAll();
+                    for (int i = 0; i < 2; i++)
+                    {
+                        TreeNode node = tree.Nodes.Find(new[] { "tn_myaffair", "tn_xaffair" }[i], true).Single();
+                        Ui.Call(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2));
+                        shown[i] = MainFrmTests.Panel(m).Single();
+                    }
+                }, null, "li", "123456", 3);
+                Assert.Equal(new[] { "无相关权限!", "确实要退出系统？" }, ui.Messages);
+            }
+            finally { db.getExec("update x_setrole set s_affair='0' where s_id=3"); }
+            Assert.IsType<Affair_listFrm>(shown[0]);
+            Assert.Same(shown[0], shown[1]);
+        }
     }
 }

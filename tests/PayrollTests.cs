@@ -38,6 +38,20 @@ namespace DRAVOTRO.Tests
         }
 
         [Fact]
+        public void The_commission_rate_is_not_changed_by_a_role_without_the_commission_right()
+        {
+            Ui ui = MainFrmTests.Session(m =>
+            {
+                Ui.Call(m, "tmtcgz_Click", null, EventArgs.Empty);
+                Control list = MainFrmTests.Panel(m).Single();
+                list.Controls.Find("txtrate", true)[0].Text = "9";
+                ((Button)list.Controls.Find("btn_rate", true)[0]).PerformClick();
+            }, null, "li", "123456", 3);
+            Assert.Equal(new[] { "无相关权限!", "无相关权限!", "确实要退出系统？" }, ui.Messages);
+            Assert.Equal(0m, Convert.ToDecimal(db.getDT("select s_tcrate from x_sys where s_id=1").Rows[0][0]));
+        }
+
+        [Fact]
         public void A_months_sheet_computes_its_items_and_tax_and_is_paid_once_tallied()
         {
             string today = DateTime.Today.ToString("yyyy-MM-dd");

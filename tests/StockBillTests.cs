@@ -52,6 +52,42 @@ namespace DRAVOTRO.Tests
         }
 
         [Fact]
+        public void A_requisitions_total_is_its_lines_money_and_a_role_without_the_view_right_is_refused_its_list()
+        {
+            SaleTests.Setup();
+            db.getExec("insert into x_farm (farm_name) values ('T-车间')");
+            object total = null, listed = null;
+            int seen = -1;
+            try
+            {
+                MainFrmTests.Session(m =>
+                {
+                    Ui.Call(m, "tmreqpro_Click", null, EventArgs.Empty);
+                    listed = ProductTests.Grid(ProductTests.Screen(m, "tmreqprolist_Click")).Rows[0].Cells["reqpro_money"].Value;
+                }, f =>
+                {
+                    SaleTests.Header(f, "T-车间", "T-仓");
+                    MainFrmTests.Get<ComboBox>(f, "ddlman").SelectedValue = 2;
+                    SaleTests.Line(f, "T-S01", 10);
+                    SaleTests.Line(f, "T-S02", 2);
+                    SaleTests.Menu(f, "tm_coset");
+                    total = MainFrmTests.Get<TextBox>(f, "txtmoney").Text;
+                    f.Close();
+                });
+                Ui ui = MainFrmTests.Session(m => seen = ProductTests.Grid(ProductTests.Screen(m, "tmreqprolist_Click")).Rows.Count, null, "zhang", "123456", 2);
+                Assert.Equal(new[] { "无相关权限!", "确实要退出系统？" }, ui.Messages);
+            }
+            finally
+            {
+                db.getExec("delete from x_reqproitem; delete from x_reqpro; delete from x_farm where farm_name like 'T-%'");
+                SaleTests.Clean();
+            }
+            Assert.Equal("140.00", total);
+            Assert.Equal(140m, Convert.ToDecimal(listed));
+            Assert.Equal(0, seen);
+        }
+
+        [Fact]
         public void An_assembly_takes_the_parts_of_the_bom_and_adds_the_product_at_their_cost_until_untallied()
         {
             int[] s = SaleTests.Setup();

@@ -104,7 +104,7 @@ namespace DRAVOTRO
                 }
                 if (e.Node.Name == "tn_myaffair")
                 {
-                  if( Login.s_xaffair != "1"){
+                  if( Login.s_affair != "1"){
                      MessageBox.Show("无相关权限!");
                      return;
                   }
@@ -115,6 +115,10 @@ namespace DRAVOTRO
                 }
                 if (e.Node.Name == "tn_xaffair")
                 {
+                  if( Login.s_xaffair != "1"){
+                     MessageBox.Show("无相关权限!");
+                     return;
+                  }
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "xaffair_list";
                     Button buttom = ctl.Controls["button1"] as Button;

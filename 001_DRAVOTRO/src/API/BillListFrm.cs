@@ -37,6 +37,7 @@ namespace DRAVOTRO.API
             search = "a." + thing + "_code, a." + thing + "_remark" + (partner == null ? "" : ", p." + partner + "_name");
             owner = "a." + thing + "_man";
             Func<string, string> right = what => Convert.ToString(typeof(Login).GetField("s_" + what + thing).GetValue(null));
+            s_view = right("view");
             s_add = right("add");
             s_del = right("del");
             s_print = right("print");

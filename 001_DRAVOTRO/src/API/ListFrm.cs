@@ -18,7 +18,7 @@ namespace DRAVOTRO.API
         protected readonly string table, key;
         /// <summary>The query up to its where ("select ... from x_thing a ..."), the columns the key searches, the owner column of the scope (or null).</summary>
         protected string select, search, owner;
-        protected string s_add = "1", s_edit = "1", s_del = "1", s_print = "1";
+        protected string s_view = "1", s_add = "1", s_edit = "1", s_del = "1", s_print = "1";
 
         /// <param name="columns">The shown columns, as GridFrm takes them; the key column comes first, hidden.</param>
         public ListFrm(string title, string table, string key, string columns) : base(title, key + ":编号|" + columns)
@@ -61,6 +61,7 @@ namespace DRAVOTRO.API
 
         protected void BindData()
         {
+            if (!Allowed(s_view)) return;
             List<object> args = new List<object> { txtkey.Text.Trim(), ScopeIds() };
             string where = (search == null ? "true" : "(@p0 = '' or concat_ws(' ', " + search + ") like '%' || @p0 || '%')")
                 + " and " + (owner == null ? "true" : Scope(owner, 1)) + Filter(args);
