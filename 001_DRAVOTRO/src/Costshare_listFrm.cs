@@ -22,7 +22,7 @@ namespace DRAVOTRO
 
         void BindData()
         {
-            if (Login.s_viewcostshare != "1") { MessageBox.Show("无相关权限!"); return; }
+            if (!Allowed(Login.s_viewcostshare)) return;
             Bind("select * from (select case a.item_sort when 'CF' then '采购费用分摊' else '调价单' end as kind, a.item_code as code, a.item_date as date, p.pro_code, p.pro_name, s.stock_name, a.item_money as money"
                 + " from x_proinoutitem a join x_product p on p.pro_id = a.pro_id left join x_stock s on s.stock_id = a.pro_stock where a.item_amount = 0"
                 + " union all select '销售费用分摊', b.saleft_code, b.saleft_date, p.pro_code, p.pro_name, '', i.item_money from x_saleftitem i join x_saleft b on b.saleft_code = i.saleft_code"

@@ -32,7 +32,7 @@ namespace DRAVOTRO
 
         void Pay(System.Collections.Generic.IEnumerable<DataGridViewRow> rows)
         {
-            if (Login.s_gzff != "1") { MessageBox.Show("无相关权限!"); return; }
+            if (!Allowed(Login.s_gzff)) return;
             DataGridViewRow[] unpaid = rows.Where(r => Convert.ToString(r.Cells["gzff_date"].Value) == "").ToArray();
             if (unpaid.Length == 0) { MessageBox.Show("没有未支付的工资!"); return; }
             foreach (DataGridViewRow r in unpaid)

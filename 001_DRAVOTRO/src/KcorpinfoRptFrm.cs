@@ -19,7 +19,7 @@ namespace DRAVOTRO
 
         void BindData()
         {
-            if (Login.s_kcorprpt != "1") { MessageBox.Show("无相关权限!"); return; }
+            if (!Allowed(Login.s_kcorprpt)) return;
             string item = ddlsort.SelectedValue.ToString();
             Bind("select coalesce(" + item + ", '(无)') as item, count(*) as num from (" + Kcorp_listFrm.Select + " where true" + Kcorp_listFrm.KcorpScope("a.kcorp_man")
                 + ") t group by 1 order by 2 desc, 1", null, ScopeIds());

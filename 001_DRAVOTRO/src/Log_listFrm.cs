@@ -35,7 +35,7 @@ namespace DRAVOTRO
         /// <summary>Deletes the rows of the range and name shown.</summary>
         private void btn_del_Click(object sender, EventArgs e)
         {
-            if (Login.s_log != "1") { MessageBox.Show("无相关权限!"); return; }
+            if (!Allowed(Login.s_log)) return;
             if (MessageBox.Show("确认要删除所查询的日志吗？", "确认删除", MessageBoxButtons.OKCancel) != DialogResult.OK) return;
             con.getExec("delete from x_log" + where, Args());
             MessageBox.Show("操作成功!");

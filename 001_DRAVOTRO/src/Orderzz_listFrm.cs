@@ -41,7 +41,7 @@ namespace DRAVOTRO
         private void btn_close_Click(object sender, EventArgs e)
         {
             if (Code() == "") return;
-            if (Login.s_editorderzz != "1") { MessageBox.Show("无相关权限!"); return; }
+            if (!Allowed(Login.s_editorderzz)) return;
             con.getExec("update x_saleorder set saleorder_close = case saleorder_close when '1' then '0' else '1' end where saleorder_code = @p0", Code());
             BindData();
         }

@@ -23,7 +23,7 @@ namespace DRAVOTRO
 
         private void btn_rate_Click(object sender, EventArgs e)
         {
-            if (Login.s_tcgz != "1") { MessageBox.Show("无相关权限!"); return; }
+            if (!Allowed(Login.s_tcgz)) return;
             decimal rate;
             if (!decimal.TryParse(txtrate.Text.Trim(), out rate) || rate < 0) { MessageBox.Show("提成比例必须是非负数字!"); return; }
             con.getExec("update x_sys set s_tcrate=@p0 where s_id = 1", rate);

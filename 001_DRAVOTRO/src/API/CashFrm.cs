@@ -150,7 +150,7 @@ namespace DRAVOTRO.API
         protected void tm_coset_Click(object sender, EventArgs e)
         {
             dv_grid.EndEdit();
-            if (!Allowed(BillFrm.Right(thing, code == "" ? "add" : "edit"))) return;
+            if (!GridFrm.Allowed(BillFrm.Right(thing, code == "" ? "add" : "edit"))) return;
             if (tallied) { MessageBox.Show("已审核的单据不能修改!"); return; }
             string message = Check();
             if (message != null) { MessageBox.Show(message); return; }
@@ -174,16 +174,9 @@ namespace DRAVOTRO.API
             MessageBox.Show("保存数据成功!");
         }
 
-        static bool Allowed(string right)
-        {
-            if (right == "1") return true;
-            MessageBox.Show("无相关权限!");
-            return false;
-        }
-
         void Tally(bool on)
         {
-            if (!Allowed(BillFrm.Right(thing, on ? "tally" : "notally"))) return;
+            if (!GridFrm.Allowed(BillFrm.Right(thing, on ? "tally" : "notally"))) return;
             string message = BillFrm.Tallycheck(con, code, tallied, !on, txtdate.Value);
             if (message != null) { MessageBox.Show(message); return; }
             BillFrm.SetTally(con, thing, code, on);
@@ -210,7 +203,7 @@ namespace DRAVOTRO.API
 
         protected void tm_print_Click(object sender, EventArgs e)
         {
-            if (Allowed(BillFrm.Right(thing, "print"))) Export.PrintGrid(Text + " " + code, dv_grid);
+            if (GridFrm.Allowed(BillFrm.Right(thing, "print"))) Export.PrintGrid(Text + " " + code, dv_grid);
         }
     }
 }

@@ -30,6 +30,14 @@ namespace DRAVOTRO.API
             dv_grid.Columns.Add(new DataGridViewTextBoxColumn { Name = name, DataPropertyName = name, HeaderText = header });
         }
 
+        /// <summary>Whether the role's flag is "1"; where it is not, says so.</summary>
+        public static bool Allowed(string flag)
+        {
+            if (flag == "1") return true;
+            MessageBox.Show("无相关权限!");
+            return false;
+        }
+
         protected void Bind(string sql, params object[] values)
         {
             dv_grid.DataSource = con.getDT(sql, values);

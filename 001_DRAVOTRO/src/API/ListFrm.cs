@@ -85,13 +85,6 @@ namespace DRAVOTRO.API
             return dv_grid.CurrentRow == null ? 0 : Convert.ToInt32(dv_grid.CurrentRow.Cells[key].Value);
         }
 
-        protected static bool Allowed(string flag)
-        {
-            if (flag == "1") return true;
-            MessageBox.Show("无相关权限!");
-            return false;
-        }
-
         void Open(int id)
         {
             EditFrm f = Dialog(id);

@@ -44,7 +44,7 @@ namespace DRAVOTRO.API
 
         protected void BindData()
         {
-            if (right != "1") { MessageBox.Show("无相关权限!"); return; }
+            if (!Allowed(right)) return;
             Bind(query, new object[] { txtbegintime.Value.ToString("yyyy-MM-dd"), txtendtime.Value.ToString("yyyy-MM-dd") }.Concat(filters).ToArray());
         }
 
