@@ -39,6 +39,7 @@ namespace DRAVOTRO.Tests
                     Ui.Call(f, "btn_roleadd_Click", null, EventArgs.Empty);
                     Pick(f, "测试角色");
                     Get<TreeView>(f, "treeNode").Nodes[0].Nodes[0].Nodes[0].Checked = true;
+                    Get<TreeView>(f, "treeNode").Nodes.Find("节点165", true).Single().Checked = true;
                     Ui.Call(f, "btn_save_Click", null, EventArgs.Empty);
                     name.Text = "系统管理员";
                     Ui.Call(f, "btn_roleupdate_Click", null, EventArgs.Empty);
@@ -51,7 +52,7 @@ namespace DRAVOTRO.Tests
                 db.getExec("insert into x_staff (staff_name, staff_dept, logonname, staff_password, staff_role) values ('王五', 1, 'wang', 'pw', @p0)", role);
                 Ui.Run(u => LoginTests.LogIn(u, "wang", "pw", role));
                 Assert.Equal("测试角色2", Login.Rolename);
-                Assert.Equal(new[] { "1", "0", "0" }, new[] { Login.s_viewcorp, Login.s_addcorp, Login.s_viewbuyq });
+                Assert.Equal(new[] { "1", "0", "0", "1", "0" }, new[] { Login.s_viewcorp, Login.s_addcorp, Login.s_viewbuyq, Login.s_paymentsum, Login.s_collectionsum });
 
                 bool saveable = true;
                 ui = Roles(f =>
@@ -62,10 +63,13 @@ namespace DRAVOTRO.Tests
                     saveable = Get<Button>(f, "btn_save").Enabled;
                     Ui.Call(f, "btn_roleupdate_Click", null, EventArgs.Empty);
                     Ui.Call(f, "btn_roledel_Click", null, EventArgs.Empty);
+                    Ui.Call(f, "btn_roleadd_Click", null, EventArgs.Empty);
+                    Get<TextBox>(f, "txtname").Text = "测试角色3";
+                    Ui.Call(f, "btn_roledel_Click", null, EventArgs.Empty);
                 });
                 Assert.Empty(db.getDT("select s_id from x_setrole where s_id=@p0", role).Rows);
                 Assert.False(saveable);
-                Assert.Equal(new[] { "删除成功!", "系统管理员不能修改!", "系统管理员不能删除!" }, ui.Messages.Skip(ui.Messages.Count - 4).Take(3));
+                Assert.Equal(new[] { "删除成功!", "系统管理员不能修改!", "系统管理员不能删除!", "系统管理员不能删除!" }, ui.Messages.Skip(ui.Messages.Count - 5).Take(4));
                 Assert.Equal("系统管理员", db.getDT("select s_name from x_setrole where s_id=1").Rows[0][0]);
             }
             finally

@@ -336,7 +336,7 @@ namespace DRAVOTRO
             TreeNode treeNode281 = new TreeNode("收款单明细表");
             TreeNode treeNode282 = new TreeNode("应付款明细表");
             TreeNode treeNode283 = new TreeNode("应收款明细表");
-            TreeNode treeNode284 = new TreeNode("账务类", new TreeNode[] { treeNode278, treeNode279, treeNode280, treeNode281, treeNode282, treeNode283 });
+            TreeNode treeNode284 = new TreeNode("账务类", new TreeNode[] { treeNode280, treeNode281, treeNode278, treeNode279, treeNode282, treeNode283 });
             TreeNode treeNode285 = new TreeNode("统计分析", new TreeNode[] { treeNode254, treeNode270, treeNode277, treeNode284 });
             TreeNode treeNode286 = new TreeNode("部门设置");
             TreeNode treeNode287 = new TreeNode("员工类别");
@@ -1576,13 +1576,13 @@ namespace DRAVOTRO
         //删除
         private void btn_roledel_Click(object sender, EventArgs e)
         {
-            // For delete, the 系统管理员 guard compares the textbox text, which getrole fills from the
-            // selected row.
+            // For delete, as for update, the 系统管理员 guard reads the name from the selected row, so
+            // unlocking and retyping the box cannot pass it.
             if (dv_grid.CurrentCell == null || (txtname.Text.Trim()) == "")
             {
                 MessageBox.Show("请选择用户!");
             }
-            else if ((txtname.Text.Trim() == "系统管理员"))
+            else if (Convert.ToString(dv_grid.CurrentRow.Cells[1].Value) == "系统管理员")
             {
                 MessageBox.Show("系统管理员不能删除!");
             }
