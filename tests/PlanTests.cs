@@ -42,7 +42,7 @@ namespace DRAVOTRO.Tests
             try
             {
                 Func<MainFrm, string[][]> lists = m => new[] { "tmplanlist_Click", "tmxplanlist_Click", "tmmyplanlist_Click" }.Select(h => Names(List(m, h))).ToArray();
-                string[][] admin = null, zhang = null, li = null, found = new string[2][];
+                string[][] admin = null, zhang = null, li = null, found = new string[3][];
                 MainFrmTests.Session(m =>
                 {
                     admin = lists(m);
@@ -50,11 +50,14 @@ namespace DRAVOTRO.Tests
                     MainFrmTests.Get<TextBox>(list, "txtkey").Text = "P-zh";
                     Ui.Call(list, "btn_search_Click", null, EventArgs.Empty);
                     found[0] = Names(list);
+                    MainFrmTests.Get<TextBox>(list, "txtkey").Text = "{";
+                    Ui.Call(list, "btn_search_Click", null, EventArgs.Empty);
+                    found[2] = Names(list);
                     MainFrmTests.Get<TextBox>(list, "txtkey").Text = "";
                     MainFrmTests.Get<ComboBox>(list, "ddlsort").SelectedValue = "2";
                     found[1] = Names(list);
                 });
-                Assert.Equal(new[] { new[] { "P-zhang" }, new string[0] }, found);
+                Assert.Equal(new[] { new[] { "P-zhang" }, new string[0], new string[0] }, found);
                 MainFrmTests.Session(m => zhang = lists(m), null, "zhang", "123456", 2);
                 MainFrmTests.Session(m => li = lists(m), null, "li", "123456", 3);
                 Assert.Equal(new[] { new[] { "P-admin", "P-li", "P-zhang" }, new[] { "P-li", "P-zhang" }, new[] { "P-admin" } }, admin);

@@ -115,7 +115,7 @@ namespace DRAVOTRO
                 sql4 = " and (a.plan_name like '%" + skeySafe + "%'  or (select staff_name from x_staff where staff_id=a.plan_oper) like '%" + skeySafe + "%' or a.plan_content like '%" + skeySafe + "%')";
             }
             else { sql4 = ""; }
-            strsql = string.Format(@"select a.*,(a.plan_begintime+ '至'+a.plan_endtime) as plan_time,(select staff_name from x_staff where staff_id=a.plan_oper) as oper_name from x_plan a where 1=1 "+sql2+sql3+sql4+"  order by a.plan_id desc");
+            strsql = @"select a.*,(a.plan_begintime+ '至'+a.plan_endtime) as plan_time,(select staff_name from x_staff where staff_id=a.plan_oper) as oper_name from x_plan a where 1=1 "+sql2+sql3+sql4+"  order by a.plan_id desc";
             dt = con.getDT(strsql);
             dv_grid.DataSource = dt;
             this.dv_grid_CellClick(null, null);
