@@ -92,7 +92,7 @@ namespace DRAVOTRO.Tests
                     Line(f, "T-S02", 3);
                     Assert.Equal("81.90", Get<TextBox>(f, "txtmoney").Text);
                     Menu(f, "tm_coset");
-                    Menu(f, "tm_tally");
+                    Ui.Call(f, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.T));
                     code = Get<Label>(f, "lbcode").Text;
                     after = new[] { Balance(s[1], s[0]), Balance(s[2], s[0]) };
                     Menu(f, "tm_coset");
@@ -153,8 +153,8 @@ namespace DRAVOTRO.Tests
         public void The_whole_bill_discount_takes_a_rate_or_a_target_total()
         {
             Setup();
-            string[] totals = new string[2];
-            string rebate = null;
+            string[] totals = new string[3];
+            string rebate = null, target = null, zprice = null;
             try
             {
                 int step = 0;
@@ -166,7 +166,7 @@ namespace DRAVOTRO.Tests
                         else
                         {
                             ((RadioButton)f.Controls["rbmoney"]).Checked = true;
-                            f.Controls["txtmoney"].Text = "117";
+                            f.Controls["txtmoney"].Text = target;
                         }
                         ((Button)f.Controls["btn_ok"]).PerformClick();
                         return;
@@ -178,14 +178,27 @@ namespace DRAVOTRO.Tests
                     totals[0] = Get<TextBox>(f, "txtmoney").Text;
                     rebate = Convert.ToString(Get<DataGridView>(f, "dv_grid").Rows[0].Cells["item_remark"].Value);
                     step = 2;
+                    target = "117";
                     Menu(f, "tm_allrebate");
                     totals[1] = Get<TextBox>(f, "txtmoney").Text;
                     Assert.Equal("117.00", Convert.ToString(Get<DataGridView>(f, "dv_grid").Rows.Cast<DataGridViewRow>().Take(2).Sum(r => decimal.Parse(r.Cells["item_money"].Value.ToString()))));
+                    // A line of no amount keeps its price, and the lines after it still take the target.
+                    Line(f, "T-S01", 0);
+                    Line(f, "T-S02", 1);
+                    target = "234";
+                    Menu(f, "tm_allrebate");
+                    totals[2] = Get<TextBox>(f, "txtmoney").Text;
+                    Assert.Equal("234.00", Convert.ToString(Get<DataGridView>(f, "dv_grid").Rows.Cast<DataGridViewRow>().Take(4).Sum(r => decimal.Parse(r.Cells["item_money"].Value.ToString()))));
+                    // A bill whose lines come to nothing keeps its prices.
+                    Line(f, "T-S02", -3);
+                    Menu(f, "tm_allrebate");
+                    zprice = Convert.ToString(Get<DataGridView>(f, "dv_grid").Rows[0].Cells["item_zprice"].Value);
                     f.Close();
                 });
             }
             finally { Clean(); }
-            Assert.Equal(new[] { "42.12", "117" }, totals);
+            Assert.Equal(new[] { "42.12", "117", "234" }, totals);
+            Assert.Equal("10.00", zprice);
             Assert.Equal("惠:整单打90.0000折", rebate);
         }
 

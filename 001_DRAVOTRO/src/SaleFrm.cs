@@ -136,6 +136,7 @@ namespace DRAVOTRO
 					this.btnpcode.Width = 20;
                     this.btnpcode.Height = 23;
 					this.btnpcode.Visible = true;
+					txtpcode.Visible = true;
 				}
 				else
 				{
@@ -235,14 +236,16 @@ namespace DRAVOTRO
 		}
 		private void saleFrm_KeyDown(object sender, KeyEventArgs e)
 		{
-			// All shortcuts below run only while the product list is open and has rows. Otherwise
-			// the handler returns before it reaches them.
-			if (!dv_pro.Visible || dv_pro.Rows.Count == 0) return;
-			if (dv_pro.SelectedRows.Count == 0)
+			// The arrow and Return keys browse the product list only while it is open and has rows;
+			// the shortcuts below run at any time.
+			if (dv_pro.Visible && dv_pro.Rows.Count > 0)
 			{
-				dv_pro.Rows[0].Selected = true;
+				if (dv_pro.SelectedRows.Count == 0)
+				{
+					dv_pro.Rows[0].Selected = true;
+				}
+				BrowseDataGridViewRowData(e.KeyCode);
 			}
-			BrowseDataGridViewRowData(e.KeyCode);
 			if (e.Control && e.KeyCode == Keys.Y)
 			{
 				tm_yy_Click(null, null);
@@ -425,8 +428,7 @@ namespace DRAVOTRO
 					{
 						decimal orebate;
 						// An empty or zero total would divide by zero. The ratio is then set to
-						// 100, which multiplies every price by 100 and does not leave them
-						// unchanged.
+						// 1, which leaves every price unchanged.
 						if (txtmoney.Text.Trim() != "" && decimal.Parse(txtmoney.Text.Trim()).ToString("N4") != "0.0000")
 						{
 							// The ratio is a plain factor, not a percentage. Example: target 900
@@ -437,17 +439,21 @@ namespace DRAVOTRO
 						}
 						else
 						{
-							orebate = decimal.Parse("100");
+							orebate = decimal.Parse("1");
 						}
 						string yprice = dv_grid.Rows[i].Cells["item_yprice"].Value == null ? "0" : dv_grid.Rows[i].Cells["item_yprice"].Value.ToString().Replace(",", "");
 						string taxrate = dv_grid.Rows[i].Cells["item_taxrate"].Value == null ? "0" : dv_grid.Rows[i].Cells["item_taxrate"].Value.ToString().Replace(",", "");
 						string amount = dv_grid.Rows[i].Cells["item_amount"].Value == null ? "0" : dv_grid.Rows[i].Cells["item_amount"].Value.ToString().Replace(",", "");
-						// A ratio of zero or below, or any line with a zero amount, returns at
-						// once. Rows before it keep their new prices, later rows keep the old
-						// ones, and txtmoney is not updated.
-						if (orebate <= 0 || decimal.Parse(amount) == 0)
+						// A ratio of zero or below returns at the first row, before anything
+						// changes. A line with a zero amount keeps its price, and the rows after
+						// it are still repriced.
+						if (orebate <= 0)
 						{
 							return;
+						}
+						if (decimal.Parse(amount) == 0)
+						{
+							continue;
 						}
 						this.dv_grid.Rows[i].Cells["item_rebate"].Value = (orebate * decimal.Parse("100")).ToString("N" + Login.s_pricexsw);
 						this.dv_grid.Rows[i].Cells["item_zprice"].Value = (decimal.Parse(yprice) * orebate).ToString("N" + Login.s_pricexsw);
