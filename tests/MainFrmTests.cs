@@ -121,14 +121,18 @@ namespace DRAVOTRO.Tests
             Type[] shown = new Type[2];
             Ui ui = Session(m =>
             {
+                Control[] replaced = new Control[2];
                 NavigateBarClick(m, "nvbuy");
                 TreeView tree = (TreeView)Get<Control>(m, "LeftAV").Controls[0].Controls[0].Controls["tree"];
                 Ui.Call(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(tree.Nodes["buylist"], MouseButtons.Left, 1, 0, 0));
-                shown[0] = Panel(m).Single().GetType();
+                replaced[0] = Panel(m).Single();
+                shown[0] = replaced[0].GetType();
                 Ui.Call(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(tree.Nodes["tm_buy"], MouseButtons.Left, 1, 0, 0));
                 Ui.Call(m, "top_support_Click", null, EventArgs.Empty);
-                ((Button)Panel(m).Single().Controls.Find("buyqlist", true).Single()).PerformClick();
+                replaced[1] = Panel(m).Single();
+                ((Button)replaced[1].Controls.Find("buyqlist", true).Single()).PerformClick();
                 shown[1] = Panel(m).Single().GetType();
+                Assert.All(replaced, c => Assert.True(c.IsDisposed));
             });
             Assert.Equal(new[] { typeof(Buy_listFrm), typeof(Buyq_listFrm) }, shown);
             Assert.IsType<BuyFrm>(ui.Dialogs[1]);

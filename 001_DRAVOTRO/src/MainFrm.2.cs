@@ -122,8 +122,9 @@ namespace DRAVOTRO
                 }
                 else if (defname == "8")
                 {
-                    // Unlike "1" to "7", this branch does not set txtavname. top_support_Click
-                    // afterwards rebuilds whichever module txtavname already held, or nothing.
+                    // The customer list belongs to the sales module, whose overview top_support_Click
+                    // rebuilds afterwards.
+                    txtavname.Text = "sale";
                     Kcorp_listFrm kcorplisfom = new Kcorp_listFrm();
                     kcorplisfom.TopLevel = false;
                     kcorplisfom.FormBorderStyle = FormBorderStyle.None;

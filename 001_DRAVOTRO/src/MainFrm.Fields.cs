@@ -16,6 +16,8 @@ namespace DRAVOTRO
         public MainFrm(string rolename)
         {
             InitializeComponent();
+            // A screen taken out of the panel is not shown again: each handler builds a new one.
+            Panelm.ControlRemoved += (s, e) => e.Control.Dispose();
         }
 
         private void MainFrm_Load(object sender, EventArgs e)

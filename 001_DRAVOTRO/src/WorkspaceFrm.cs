@@ -78,6 +78,7 @@ namespace DRAVOTRO
                   // until the dialog closes.
                   SmsdiyFrm f = new SmsdiyFrm("");
                   DialogResult dr = f.ShowDialog();
+                  f.Dispose();
                 }
                 if (e.Node.Name == "tn_viewsms")
                 {
@@ -87,6 +88,7 @@ namespace DRAVOTRO
                    }
                     SMSviewFrm frm = new SMSviewFrm(0);
                     DialogResult dr = frm.ShowDialog();
+                    frm.Dispose();
                 }
                 #endregion
 
