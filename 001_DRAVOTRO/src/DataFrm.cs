@@ -178,8 +178,8 @@ namespace DRAVOTRO
                 //结束当前进程
                 foreach (Process pro in processes)
                 {
-                    // Kills every process named DRAVOTRO, this one included.
-                    if ("DRAVOTRO" == pro.ProcessName)
+                    // Kills this process only, not other running instances.
+                    if ("DRAVOTRO" == pro.ProcessName && pro.Id == Process.GetCurrentProcess().Id)
                         pro.Kill();
                 }
             }
@@ -198,7 +198,7 @@ namespace DRAVOTRO
                 //结束当前进程
                 foreach (Process pro in processes)
                 {
-                    if ("DRAVOTRO" == pro.ProcessName)
+                    if ("DRAVOTRO" == pro.ProcessName && pro.Id == Process.GetCurrentProcess().Id)
                         pro.Kill();
                 }
             }

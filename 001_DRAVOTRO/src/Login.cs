@@ -180,9 +180,8 @@ namespace DRAVOTRO
                 // method catches that, so loading fails.
                 sum = int.Parse(DESDecrypt.Decrypt(dt.Rows[0]["c_yfs"].ToString(), "YOUR_KEY"));
             }
-            // Any value other than this marker takes the hardware-key path. That path never calls
-            // getRole, so the role list is filled only by the else branch or by the connection
-            // dialog.
+            // Any value other than this marker takes the hardware-key path. Once the dongle has
+            // opened, that path fills the role list with getRole, as the else branch does.
             if (hardware != "VWISETEST")
             {
                 int nb = 1;
@@ -199,6 +198,10 @@ namespace DRAVOTRO
                         lb_info.Text = "打开加密狗失败！";
                         btnLogin.Enabled = false;
                         return;
+                    }
+                    if (con.checkConn())
+                    {
+                        getRole();
                     }
                 }
                 else
