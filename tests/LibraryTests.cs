@@ -26,6 +26,11 @@ namespace DRAVOTRO.Tests
             object compiled = cache["1.5m*4"];
             Assert.Equal(6m, API.EmitCalculate.Calculate("1.5m*4"));
             Assert.Same(compiled, cache["1.5m*4"]);
+            decimal[] both = new decimal[2];
+            Thread[] threads = Enumerable.Range(0, 2).Select(i => new Thread(() => { try { both[i] = API.EmitCalculate.Calculate("7m*6"); } catch (Exception) { } })).ToArray();
+            foreach (Thread t in threads) t.Start();
+            foreach (Thread t in threads) t.Join();
+            Assert.Equal(new[] { 42m, 42m }, both);
         }
 
         [Fact]
@@ -90,6 +95,16 @@ namespace DRAVOTRO.Tests
                     Assert.Equal(bytes, File.ReadAllBytes(part));
                     Assert.True((bool)Ui.Call(ftp, "ftpDelete", remote + "/report.txt", "report.txt"));
                     Assert.False(File.Exists(Path.Combine(root, remote, "report.txt")));
+                    // Failures are reported, and leave the local files closed and whole.
+                    Assert.False((bool)Ui.Call(ftp, "ftpDelete", remote + "/report.txt", "report.txt"));
+                    Assert.False((bool)Ui.Call(ftp, "ftpDownload", remote + "/report.txt", down, prog));
+                    File.WriteAllText(down, "");
+                    Directory.CreateDirectory(Path.Combine(root, remote, "report.txt"));
+                    Assert.False((bool)Ui.Call(ftp, "UPloadFile", local, prog));
+                    File.WriteAllText(local, content);
+                    Assert.True((bool)Ui.Call(ftp, "CreateDir", "dravotro/new", local));
+                    Assert.True(Directory.Exists(Path.Combine(root, "dravotro", "new")));
+                    Assert.Equal(content, File.ReadAllText(local));
                 });
             }
             finally

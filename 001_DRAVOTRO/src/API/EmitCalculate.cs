@@ -1,6 +1,7 @@
 using Microsoft.CSharp;
 using System;
 using System.CodeDom.Compiler;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
@@ -16,7 +17,7 @@ namespace DRAVOTRO.API
         /// <summary>
         /// Lưu vào bộ nhớ đã biên dịch để gọi xem nếu tồn tại
         /// </summary>
-        private static Dictionary<string, IMock> cacheInstances = new Dictionary<string, IMock>();
+        private static ConcurrentDictionary<string, IMock> cacheInstances = new ConcurrentDictionary<string, IMock>();
 
         /// <summary>
         /// Thực hiện tính toán, nếu biểu thức chưa được biên dịch thì tiến hành biên dịch biểu thức
@@ -37,7 +38,9 @@ namespace DRAVOTRO.API
                 
                 string source = "\r\npublic class Mock:ExpressionCalculate.IMock\r\n{\r\n    public decimal Go()\r\n    {\r\n        return #code#;\r\n    }\r\n}\r\n";
                 CompilerResults result = cpd.CompileAssemblyFromSource(para, source.Replace("#code#", expression));
-                cacheInstances.Add(expression, (IMock)result.CompiledAssembly.CreateInstance("Mock"));
+                cpd.Dispose();
+                if (result.Errors.HasErrors) throw new ArgumentException(result.Errors[0].ErrorText, "expression");
+                cacheInstances.TryAdd(expression, (IMock)result.CompiledAssembly.CreateInstance("Mock"));
                 watch.Stop();
                 Console.WriteLine("Complier Time:{0}", watch.ElapsedMilliseconds);
             }

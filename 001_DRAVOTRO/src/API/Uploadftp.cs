@@ -131,6 +131,8 @@ namespace DRAVOTRO.API
                 public static string[] GetFileList(Uri pFtpServerIP, string pFtpUserID, string pFtpPW)
         {
             StringBuilder result = new StringBuilder();
+            WebResponse response = null;
+            StreamReader reader = null;
             try
             {
                 FtpWebRequest reqFTP = (FtpWebRequest)FtpWebRequest.Create(pFtpServerIP);
@@ -138,8 +140,8 @@ namespace DRAVOTRO.API
                 reqFTP.UseBinary = true;
                 reqFTP.Credentials = new NetworkCredential(pFtpUserID, pFtpPW);
                 reqFTP.Method = WebRequestMethods.Ftp.ListDirectoryDetails;
-                WebResponse response = reqFTP.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
+                response = reqFTP.GetResponse();
+                reader = new StreamReader(response.GetResponseStream());
                 string line = reader.ReadLine();
                 while (line != null)
                 {
@@ -154,6 +156,11 @@ namespace DRAVOTRO.API
             catch
             {
                return null;
+            }
+            finally
+            {
+                if (reader != null) reader.Close();
+                if (response != null) response.Close();
             }
         }
  
@@ -174,7 +181,6 @@ namespace DRAVOTRO.API
             float percent = 0;
             try
             {
-                FileStream outputStream = new FileStream(fileName, FileMode.Create);
                 reqftpd = (FtpWebRequest)FtpWebRequest.Create(new Uri("ftp://" + ftpServerIP + "/" + filePath));
                 reqftpd.UseBinary = true;
                 //指定从服务器下载或向服务器上传文件时要登录的用户名和密码。
@@ -216,9 +222,11 @@ namespace DRAVOTRO.API
 
             FtpWebRequest reqFTP;
             float percent = 0;
+            FileStream fs = null;
+            Stream strm = null;
             try
             {
-                checkDirectory(Login.serviceuser,Login.MainLoginname);
+                if (!checkDirectory(Login.serviceuser,Login.MainLoginname)) return false;
 
                 string remoteFilepath ="ftp://" + ftpServerIP + "/dravotro/" + Login.serviceuser + "/" + Login.MainLoginname; ;
 
@@ -245,10 +253,10 @@ namespace DRAVOTRO.API
                 int contentLen;
 
                 //文件流
-                FileStream fs = fileInf.OpenRead();
+                fs = fileInf.OpenRead();
 
                 //获取请求流
-                Stream strm = reqFTP.GetRequestStream();
+                strm = reqFTP.GetRequestStream();
 
                 contentLen = fs.Read(buffer, 0, bufferSize);
                 int totalBytes = (int)fileInf.Length;
@@ -287,6 +295,11 @@ namespace DRAVOTRO.API
                 prog.Visible = false;
                 return false;
             }
+            finally
+            {
+                if (strm != null) strm.Close();
+                if (fs != null) fs.Close();
+            }
 
         }
         #endregion
@@ -302,10 +315,13 @@ namespace DRAVOTRO.API
         {
             FtpWebRequest reqFtp, request;
             float percent = 0;
+            FileStream outputStream = null;
+            FtpWebResponse response1 = null;
+            Stream ftpStream = null;
             try
             {
                 prog.Visible = true;
-                FileStream outputStream = new FileStream(fileName, FileMode.Create);
+                outputStream = new FileStream(fileName, FileMode.Create);
 
 
 
@@ -326,8 +342,8 @@ namespace DRAVOTRO.API
 
                 reqFtp.Method = WebRequestMethods.Ftp.DownloadFile;
 
-                FtpWebResponse response1 = (FtpWebResponse)reqFtp.GetResponse();
-                Stream ftpStream = response1.GetResponseStream();
+                response1 = (FtpWebResponse)reqFtp.GetResponse();
+                ftpStream = response1.GetResponseStream();
 
                 //将要下载的项目长度
                 if (prog != null)
@@ -369,6 +385,12 @@ namespace DRAVOTRO.API
                 prog.Visible = false;
                 return false;
             }
+            finally
+            {
+                if (ftpStream != null) ftpStream.Close();
+                if (outputStream != null) outputStream.Close();
+                if (response1 != null) response1.Close();
+            }
         }
 
         /// <summary>    
@@ -406,6 +428,7 @@ namespace DRAVOTRO.API
 
                 FtpWebResponse response = (FtpWebResponse)reqFtp.GetResponse();
                 fileSize = response.ContentLength;
+                response.Close();
                 return fileSize;
 
             }
@@ -539,7 +562,7 @@ namespace DRAVOTRO.API
             }
             catch (Exception ex)
             {
-                return true;
+                return false;
             }
             finally
             {
