@@ -409,7 +409,7 @@ namespace DRAVOTRO
             // 
             // kryptonGroupBox4
             // 
-            this.kryptonGroupBox4.CaptionStyle = (ComponentFactory.Krypton.Toolkit.LabelStyle)2;
+            this.kryptonGroupBox4.CaptionStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.ControlInternal;
             this.kryptonGroupBox4.GroupBackStyle = (ComponentFactory.Krypton.Toolkit.PaletteBackStyle)15;
             this.kryptonGroupBox4.Location = new System.Drawing.Point(12, 1);
             this.kryptonGroupBox4.Name = "kryptonGroupBox4";
@@ -492,7 +492,7 @@ namespace DRAVOTRO
             // 
             // kryptonGroupBox1
             // 
-            this.kryptonGroupBox1.CaptionStyle = (ComponentFactory.Krypton.Toolkit.LabelStyle)2;
+            this.kryptonGroupBox1.CaptionStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.ControlInternal;
             this.kryptonGroupBox1.GroupBackStyle = (ComponentFactory.Krypton.Toolkit.PaletteBackStyle)15;
             this.kryptonGroupBox1.Location = new System.Drawing.Point(248, 2);
             this.kryptonGroupBox1.Name = "kryptonGroupBox1";
