@@ -19,16 +19,16 @@ namespace DRAVOTRO
         public string ssort = "0";
         public string skey = "";
         API.DataBaseConn con = new API.DataBaseConn();
-        int anction = 1;
-        public Plan_listFrm(int anction)
+        int scope = 1;
+        public Plan_listFrm(int scope)
         {
-            this.anction = anction;
+            this.scope = scope;
             InitializeComponent();
             dv_grid.AutoGenerateColumns = false;
             // The shortcut keys, Enter in the search box and the right-click row pick are written
             // below but were wired nowhere.
             this.KeyPreview = true;
-            this.KeyDown += pm_listFrm_KeyDown;
+            this.KeyDown += Plan_listFrm_KeyDown;
             txtkey.KeyPress += txtkey_KeyPress;
             dv_grid.CellMouseDown += dv_grid_CellMouseDown;
         }
@@ -62,11 +62,11 @@ namespace DRAVOTRO
             string ssort = ddlsort.SelectedValue == null ? "0" : ddlsort.SelectedValue.ToString();
             skey = this.txtkey.Text.Trim(); string sql6 = "";
             DataTable dt = new DataTable();
-            if (anction == 2)
+            if (scope == 2)
             {
                 sql2 = "and a.plan_oper='" + Login.MainUid + "'";
             }
-            else if (anction == 1)
+            else if (scope == 1)
             {
                 switch (Login.Rolesort)
                 {
@@ -139,8 +139,8 @@ namespace DRAVOTRO
         private void lb_update_Clicked(object sender, EventArgs e)
         {
             if (this.dv_grid.CurrentCell == null) return;
-            int stuid = int.Parse(Convert.ToString(this.dv_grid.CurrentRow.Cells[0].Value));
-            PlanFrm ff = new PlanFrm(stuid);
+            int plan_id = int.Parse(Convert.ToString(this.dv_grid.CurrentRow.Cells[0].Value));
+            PlanFrm ff = new PlanFrm(plan_id);
             ff.refreshData += new EventHandler(ff_refreshData);
             ff.ShowDialog();
         }
@@ -158,10 +158,10 @@ namespace DRAVOTRO
                 {
                     try
                     {
-                        bool Yesun = judgeun(plan_id);
-                        if (!Yesun)
+                        bool reviewed = hasReview(plan_id);
+                        if (!reviewed)
                         {
-                            strsql1 = string.Format(@"delete from x_plan where plan_id=" + plan_id);
+                            strsql1 = "delete from x_plan where plan_id=" + plan_id;
                             con.getExec(strsql1);
                             MessageBox.Show("操作成功!");
                             BindData();
@@ -174,7 +174,7 @@ namespace DRAVOTRO
                 }
             }
         }
-        private bool judgeun(string plan_id)
+        private bool hasReview(string plan_id)
         {
             string sql = "select a.plan_id from (x_plan a left join x_planpy  b on a.plan_id= b.plan_id)  where  b.plan_id='" + plan_id + "'";
             DataTable dt = con.getDT(sql);
@@ -227,7 +227,7 @@ namespace DRAVOTRO
             }
         }
         #region tooltip
-        private void pm_listFrm_Leave(object sender, EventArgs e)
+        private void Plan_listFrm_Leave(object sender, EventArgs e)
         {
         }
         private void dv_grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -247,13 +247,13 @@ namespace DRAVOTRO
         }
         private void txtkey_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
                 BindData();
             }
         }
-        private void pm_listFrm_KeyDown(object sender, KeyEventArgs e)
+        private void Plan_listFrm_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Control && e.KeyCode == Keys.N)
             {
@@ -297,24 +297,24 @@ namespace DRAVOTRO
                 MessageBox.Show("不是自己的计划，不能编辑计划总结！");
                 return;
             }
-            int stuid = int.Parse(Convert.ToString(this.dv_grid.CurrentRow.Cells[0].Value));
-            PlanzjFrm ff = new PlanzjFrm(stuid);
+            int plan_id = int.Parse(Convert.ToString(this.dv_grid.CurrentRow.Cells[0].Value));
+            PlanzjFrm ff = new PlanzjFrm(plan_id);
             ff.refreshData += new EventHandler(ff_refreshData);
             ff.ShowDialog();
         }
         private void lb_py_LinkClicked(object sender, EventArgs e)
         {
             if (dv_grid.CurrentCell == null) return;
-            int stuid = int.Parse(Convert.ToString(this.dv_grid.CurrentRow.Cells[0].Value));
+            int plan_id = int.Parse(Convert.ToString(this.dv_grid.CurrentRow.Cells[0].Value));
             string plan_oper = Convert.ToString(this.dv_grid.CurrentRow.Cells["plan_oper"].Value);
-            Planpy_listFrm ff = new Planpy_listFrm(stuid, plan_oper);
+            Planpy_listFrm ff = new Planpy_listFrm(plan_id, plan_oper);
              ff.ShowDialog();
         }
         private void dv_grid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (dv_grid.CurrentCell == null) return;
-            string teacher_id = Convert.ToString(this.dv_grid.CurrentRow.Cells["plan_oper"].Value);
-            if (teacher_id == Login.MainUid)
+            string plan_oper = Convert.ToString(this.dv_grid.CurrentRow.Cells["plan_oper"].Value);
+            if (plan_oper == Login.MainUid)
             {
                 this.lb_update.Text = "修改(E)";
                 this.lb_del.Enabled = true;
