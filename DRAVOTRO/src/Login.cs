@@ -110,7 +110,7 @@ namespace DRAVOTRO
         /// <summary>
         /// Parsed from x_sys at login. They keep their default of 0 before that.
         /// </summary>
-        public static int s_amountxsw, s_pricexsw, s_buyflow, s_saleflow, s_kcorpbigamunt, s_fstock, s_updateprice;
+        public static int s_amountxsw, s_pricexsw, s_buyflow, s_saleflow, s_kcorpbigamount, s_fstock, s_updateprice;
 
         public Login()
         {
@@ -732,8 +732,7 @@ namespace DRAVOTRO
                     s_pricexsw = int.Parse(dt4.Rows[0][1].ToString());
                     s_buyflow = int.Parse(dt4.Rows[0][2].ToString());
                     s_saleflow = int.Parse(dt4.Rows[0][3].ToString());
-                    // Fed from column s_kcorpbigamount.
-                    s_kcorpbigamunt = int.Parse(dt4.Rows[0][4].ToString());
+                    s_kcorpbigamount = int.Parse(dt4.Rows[0][4].ToString());
                     s_fstock = int.Parse(dt4.Rows[0][5].ToString());
                     s_updateprice = int.Parse(dt4.Rows[0][6].ToString());
                     // Only role sort "2" gets a department-scoped id list. Every other sort gets
