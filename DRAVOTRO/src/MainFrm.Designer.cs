@@ -77,7 +77,7 @@ namespace DRAVOTRO
             this.tmxaffair = new System.Windows.Forms.ToolStripMenuItem();
             this.tmsaffair = new System.Windows.Forms.ToolStripMenuItem();
             this.tmstaff = new System.Windows.Forms.ToolStripMenuItem();
-            this.客户管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.采购管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tm_addcorp = new System.Windows.Forms.ToolStripMenuItem();
             this.tm_corplist = new System.Windows.Forms.ToolStripMenuItem();
             this.tm_buyq = new System.Windows.Forms.ToolStripMenuItem();
@@ -116,7 +116,7 @@ namespace DRAVOTRO
             this.tmincome = new System.Windows.Forms.ToolStripMenuItem();
             this.tmpayout = new System.Windows.Forms.ToolStripMenuItem();
             this.tmbankinout = new System.Windows.Forms.ToolStripMenuItem();
-            this.采购管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.工资管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tmtcgz = new System.Windows.Forms.ToolStripMenuItem();
             this.tmjjgz = new System.Windows.Forms.ToolStripMenuItem();
             this.tmjsgz = new System.Windows.Forms.ToolStripMenuItem();
@@ -150,7 +150,7 @@ namespace DRAVOTRO
             this.toolStripMenuItem45 = new System.Windows.Forms.ToolStripMenuItem();
             this.tmcomprofit = new System.Windows.Forms.ToolStripMenuItem();
             this.tmkcorpprofit = new System.Windows.Forms.ToolStripMenuItem();
-            this.tooltmproprofit = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmproprofit = new System.Windows.Forms.ToolStripMenuItem();
             this.tmmanprofit = new System.Windows.Forms.ToolStripMenuItem();
             this.tmsaleprofit = new System.Windows.Forms.ToolStripMenuItem();
             this.tmprofititem = new System.Windows.Forms.ToolStripMenuItem();
@@ -705,11 +705,11 @@ namespace DRAVOTRO
             this.menuStrip1.Font = new System.Drawing.Font("Segoe UI", 8.25F);
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tm_2,
-            this.客户管理ToolStripMenuItem,
+            this.采购管理ToolStripMenuItem,
             this.tm_1,
             this.库存管理ToolStripMenuItem,
             this.账务管理ZToolStripMenuItem,
-            this.采购管理ToolStripMenuItem,
+            this.工资管理ToolStripMenuItem,
             this.tm_4,
             this.tm_5,
             this.tm_6,
@@ -913,9 +913,9 @@ namespace DRAVOTRO
             this.tmstaff.Text = "员工档案管理";
             this.tmstaff.Click += new System.EventHandler(this.tmstaff_Click);
             // 
-            // 客户管理ToolStripMenuItem
+            // 采购管理ToolStripMenuItem
             // 
-            this.客户管理ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.采购管理ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tm_addcorp,
             this.tm_corplist,
             this.tm_buyq,
@@ -923,9 +923,9 @@ namespace DRAVOTRO
             this.tm_buy,
             this.tm_buyout,
             this.tm_buyft});
-            this.客户管理ToolStripMenuItem.Name = "客户管理ToolStripMenuItem";
-            this.客户管理ToolStripMenuItem.Size = new System.Drawing.Size(81, 20);
-            this.客户管理ToolStripMenuItem.Text = "采购管理(G)";
+            this.采购管理ToolStripMenuItem.Name = "采购管理ToolStripMenuItem";
+            this.采购管理ToolStripMenuItem.Size = new System.Drawing.Size(81, 20);
+            this.采购管理ToolStripMenuItem.Text = "采购管理(G)";
             // 
             // tm_addcorp
             // 
@@ -1224,9 +1224,9 @@ namespace DRAVOTRO
             this.tmbankinout.Text = "银行存取款";
             this.tmbankinout.Click += new System.EventHandler(this.tmbankinout_Click);
             // 
-            // 采购管理ToolStripMenuItem
+            // 工资管理ToolStripMenuItem
             // 
-            this.采购管理ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.工资管理ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tmtcgz,
             this.tmjjgz,
             this.tmjsgz,
@@ -1234,9 +1234,9 @@ namespace DRAVOTRO
             this.tmgzbase,
             this.tmgz,
             this.tmgzzf});
-            this.采购管理ToolStripMenuItem.Name = "采购管理ToolStripMenuItem";
-            this.采购管理ToolStripMenuItem.Size = new System.Drawing.Size(79, 20);
-            this.采购管理ToolStripMenuItem.Text = "工资管理(T)";
+            this.工资管理ToolStripMenuItem.Name = "工资管理ToolStripMenuItem";
+            this.工资管理ToolStripMenuItem.Size = new System.Drawing.Size(79, 20);
+            this.工资管理ToolStripMenuItem.Text = "工资管理(T)";
             // 
             // tmtcgz
             // 
@@ -1483,7 +1483,7 @@ namespace DRAVOTRO
             this.toolStripMenuItem45.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tmcomprofit,
             this.tmkcorpprofit,
-            this.tooltmproprofit,
+            this.tmproprofit,
             this.tmmanprofit,
             this.tmsaleprofit});
             this.toolStripMenuItem45.Name = "toolStripMenuItem45";
@@ -1504,12 +1504,12 @@ namespace DRAVOTRO
             this.tmkcorpprofit.Text = "按客户";
             this.tmkcorpprofit.Click += new System.EventHandler(this.tmkcorpprofit_Click);
             // 
-            // tooltmproprofit
+            // tmproprofit
             // 
-            this.tooltmproprofit.Name = "tooltmproprofit";
-            this.tooltmproprofit.Size = new System.Drawing.Size(122, 22);
-            this.tooltmproprofit.Text = "按货品";
-            this.tooltmproprofit.Click += new System.EventHandler(this.tmproprofit_Click);
+            this.tmproprofit.Name = "tmproprofit";
+            this.tmproprofit.Size = new System.Drawing.Size(122, 22);
+            this.tmproprofit.Text = "按货品";
+            this.tmproprofit.Click += new System.EventHandler(this.tmproprofit_Click);
             // 
             // tmmanprofit
             // 

@@ -594,11 +594,11 @@ namespace DRAVOTRO
             }
             if (Login.s_proprofit == "1")
             {
-                this.tooltmproprofit.Enabled = true;
+                this.tmproprofit.Enabled = true;
             }
             else
             {
-                this.tooltmproprofit.Enabled = false;
+                this.tmproprofit.Enabled = false;
             }
             if (Login.s_manprofit == "1")
             {
