@@ -1,7 +1,7 @@
 -- The database of DRAVOTRO on PostgreSQL, which stands in for the SQL Server its SQL was written
 -- for. Loaded by setup.sh into an empty database.
 
--- T-SQL functions and operators that the given SQL calls.
+-- T-SQL functions and operators that the program's SQL calls.
 create function getdate() returns timestamp language sql as 'select localtimestamp(0)';
 create function isnull(anycompatible, anycompatible) returns anycompatible language sql as 'select coalesce($1, $2)';
 create function len(text) returns integer language sql as 'select length(rtrim($1))';

@@ -600,7 +600,7 @@ namespace DRAVOTRO
 				e.Item.Visible = false;
 		}
 
-        #region   tongple
+        #region   通用
         private void sm_login_Click(object sender, EventArgs e)
         {
             if(DialogResult.OK == MessageBox.Show("确认要重新登录吗？", "确认", MessageBoxButtons.OKCancel))

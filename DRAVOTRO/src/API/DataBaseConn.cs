@@ -8,9 +8,9 @@ using Npgsql;
 namespace DRAVOTRO.API
 {
     /// <summary>
-    /// 数据库连接: the database named by Sys.XML element 14 (DataFrm edits it). The given SQL is
-    /// written for SQL Server and goes through the stand-in's rewrite; new SQL passes its values as
-    /// parameters @p0, @p1, ... and goes out as it is written. Errors propagate to the caller.
+    /// 数据库连接: the database named by Sys.XML element 14 (DataFrm edits it). SQL without values is
+    /// written for SQL Server and goes through the stand-in's rewrite; SQL that passes its values as
+    /// parameters @p0, @p1, ... goes out as it is written. Errors propagate to the caller.
     /// </summary>
     public class DataBaseConn
     {

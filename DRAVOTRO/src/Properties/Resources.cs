@@ -1,4 +1,4 @@
-// Placeholder art: the first commit names these images but ships none of them, so each is a blank
+// Placeholder art: the designers name these images but none of them ships, so each is a blank
 // bitmap of the same name.
 using System.Drawing;
 
