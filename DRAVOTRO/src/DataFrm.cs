@@ -43,8 +43,7 @@ namespace DRAVOTRO
             xDoc.Load(xmlPath + "\\Sys.XML");
             XmlNodeList xmlNL = xDoc.SelectSingleNode("//licenseInfo/main").ChildNodes;
 
-            XmlNode cNode = null;
-            cNode = xmlNL.Item(5);
+            XmlNode cNode = xmlNL.Item(5);
             if (cNode.InnerText.ToString().Trim() != "")
             {
 
@@ -78,7 +77,6 @@ namespace DRAVOTRO
             txtsql.Text = cNode.InnerText.ToString();
 
 
-            DRAVOTRO.API.DataBaseConn db = new API.DataBaseConn();
             cNode = xmlNL.Item(15);
             agent = cNode.InnerText.ToString();
 
@@ -94,7 +92,6 @@ namespace DRAVOTRO
             string sql = "select '请选择试用版本' as try_name, ''as try_conn union all select try_name,try_conn from x_try where try_sort='dravotro_cloud'";
 
             DataSet ds = con2.getDS2(sql, "ksort");
-            DataRow drr = ds.Tables["ksort"].NewRow();
             ddlsort.DataSource = ds.Tables["ksort"];
             ddlsort.DisplayMember = "try_name";
             ddlsort.ValueMember = "try_conn";
@@ -151,7 +148,7 @@ namespace DRAVOTRO
                 {
                     this.Hide();
                     Login frm = new Login();
-                    DialogResult dret = frm.ShowDialog();
+                    frm.ShowDialog();
                 }
                 Close();
             }

@@ -759,7 +759,7 @@ namespace DRAVOTRO
                     this.Hide();
                     // ShowDialog blocks until the main window closes. Only then does the login
                     // form close, so this form lives for the whole session, hidden.
-                    DialogResult drult = new MainFrm(Rolename){WindowState=System.Windows.Forms.FormWindowState.Maximized}.ShowDialog();
+                    new MainFrm(Rolename){WindowState=System.Windows.Forms.FormWindowState.Maximized}.ShowDialog();
                     this.Close();
                 }
                 else

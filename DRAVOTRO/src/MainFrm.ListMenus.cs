@@ -358,7 +358,7 @@ namespace DRAVOTRO
             IncomeFrm editfrm = new IncomeFrm("");
             // ShowDialog blocks this handler until the dialog closes, and the main window takes no
             // input meanwhile.
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
 
@@ -367,7 +367,7 @@ namespace DRAVOTRO
 
             // Takes a string like IncomeFrm and is passed an empty one in the same way.
             PayoutFrm editfrm = new PayoutFrm("");
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
         private void tmbankinout_Click(object sender, EventArgs e)
@@ -375,7 +375,7 @@ namespace DRAVOTRO
 
             // Same modal pattern as the income and payout dialogs.
             BankinoutFrm editfrm = new BankinoutFrm("");
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
 
@@ -470,28 +470,28 @@ namespace DRAVOTRO
             // Settings, password, opening data and about dialogs all use the same modal pattern
             // with no constructor argument.
             SysFrm editfrm = new SysFrm();
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
         private void tmupdatepwd_Click(object sender, EventArgs e)
         {
 
             UpdatepwdFrm editfrm = new UpdatepwdFrm();
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
         private void tmDatabegin_Click(object sender, EventArgs e)
         {
 
             DatabeginFrm editfrm = new DatabeginFrm();
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
         private void tmabout_Click(object sender, EventArgs e)
         {
 
             AboutFrm editfrm = new AboutFrm();
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
         private void sm_logonset_Click(object sender, EventArgs e)
@@ -512,7 +512,7 @@ namespace DRAVOTRO
 
             // The role dialog is modal and takes no argument.
             OPerFrm editfrm = new OPerFrm();
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
 
@@ -534,7 +534,7 @@ namespace DRAVOTRO
         {
 
             CompanyFrm editfrm = new CompanyFrm();
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
         private void tm_backup_Click(object sender, EventArgs e)
@@ -542,14 +542,14 @@ namespace DRAVOTRO
 
             // Backup and restore each open their own modal dialog. Neither handler touches Panelm.
             DatabackupFrm editfrm = new DatabackupFrm();
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
         private void tm_restore_Click(object sender, EventArgs e)
         {
 
             DatarestoreFrm editfrm = new DatarestoreFrm();
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
 
@@ -557,7 +557,7 @@ namespace DRAVOTRO
         {
 
             SysdiyFrm editfrm = new SysdiyFrm();
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
 
         }
         private void tmunit_Click(object sender, EventArgs e)
@@ -636,7 +636,7 @@ namespace DRAVOTRO
 
             // SmsdiyFrm is given an empty string. SMSviewFrm below takes a number instead.
             SmsdiyFrm editfrm = new SmsdiyFrm("");
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
             
         }
 
@@ -645,7 +645,7 @@ namespace DRAVOTRO
 
             // Modal like the other messaging dialogs, with 0 as its argument.
             SMSviewFrm editfrm = new SMSviewFrm(0);
-            DialogResult tt = editfrm.ShowDialog();
+            editfrm.ShowDialog();
             
         }
 

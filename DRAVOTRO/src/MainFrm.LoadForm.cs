@@ -25,9 +25,8 @@ namespace DRAVOTRO
                 // reading ChildNodes on that null throws. If Sys.XML is missing from the startup
                 // folder, Load above throws first.
                 XmlNodeList root = xmlDoc.SelectSingleNode("//licenseInfo/main").ChildNodes;
-                XmlNode xn = null;
                 // 模块
-                xn = root.Item(12);
+                XmlNode xn = root.Item(12);
                 // Item(12) is the thirteenth child of main, counted by position, and comment nodes
                 // count as children too. Inserting or removing any earlier element changes which
                 // setting is read here. With fewer than thirteen children Item returns null and
@@ -672,7 +671,7 @@ namespace DRAVOTRO
         {
             LockFrm lockfom = new LockFrm();
             // ShowDialog blocks the main window until LockFrm closes.
-            DialogResult result = lockfom.ShowDialog();
+            lockfom.ShowDialog();
         }
 
         private void top_support_Click(object sender, EventArgs e)
@@ -798,7 +797,7 @@ namespace DRAVOTRO
             // Same modal lock as top_lock_Click: the main window takes no input until LockFrm
             // closes.
             LockFrm lockfom = new LockFrm();
-            DialogResult result = lockfom.ShowDialog();
+            lockfom.ShowDialog();
         }
 
         #endregion
@@ -1004,7 +1003,7 @@ namespace DRAVOTRO
         {
             // Opened as a modal dialog, so Panelm and txtavname stay unchanged.
             KcorpFrm kcorpform = new KcorpFrm(0);
-            DialogResult result = kcorpform.ShowDialog();
+            kcorpform.ShowDialog();
         }
 
         private void tmkcorplist_Click(object sender, EventArgs e)

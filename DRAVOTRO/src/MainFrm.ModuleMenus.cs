@@ -100,7 +100,7 @@ void tmstomove_Click(object sender, EventArgs e) {
 
 void tmstockinfo_Click(object sender, EventArgs e) {
   Stock_listFrm Frm = new Stock_listFrm();
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
 }
 		
 		void tmsupport_Click(object sender, EventArgs e)
@@ -155,7 +155,7 @@ void tm_addcorp_Click(object sender, EventArgs e) {
     else
     {
         CorpFrm Frm = new CorpFrm(0, 1);
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tm_corplist_Click(object sender, EventArgs e) {
@@ -185,24 +185,24 @@ void tm_buyorder_Click(object sender, EventArgs e) {
     else
     {
         BuyorderFrm Frm = new BuyorderFrm("", "", 0);
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tm_buyft_Click(object sender, EventArgs e) {
     BuyftFrm Frm = new BuyftFrm("");
-    System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+    Frm.ShowDialog();
 }
 void tm_buyq_Click(object sender, EventArgs e) {
     BuyqFrm Frm = new BuyqFrm("");
-    System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+    Frm.ShowDialog();
 }
 void tm_buy_Click(object sender, EventArgs e) {
     BuyFrm Frm = new BuyFrm("", "", 1, "");
-    System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+    Frm.ShowDialog();
 }
 void tm_buyout_Click(object sender, EventArgs e) {
     BuyFrm Frm = new BuyFrm("", "", 2, "");
-    System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+    Frm.ShowDialog();
 }
 void tmlink_Click(object sender, EventArgs e) {
     if (Login.s_addlink != "1")
@@ -212,7 +212,7 @@ void tmlink_Click(object sender, EventArgs e) {
     else
     {
         LinkFrm Frm = new LinkFrm(0, "", "", "");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 }
@@ -224,7 +224,7 @@ void tmquote_Click(object sender, EventArgs e) {
     else
     {
         QuoteFrm Frm = new QuoteFrm("", "");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tmsaleorder_Click(object sender, EventArgs e) {
@@ -235,7 +235,7 @@ void tmsaleorder_Click(object sender, EventArgs e) {
     else
     {
         SaleorderFrm Frm = new SaleorderFrm("", "");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tmservice_Click(object sender, EventArgs e) {
@@ -246,7 +246,7 @@ void tmservice_Click(object sender, EventArgs e) {
     else
     {
         ServiceFrm Frm = new ServiceFrm(0,"","");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tmsaleout_Click(object sender, EventArgs e) {
@@ -257,7 +257,7 @@ void tmsaleout_Click(object sender, EventArgs e) {
     else
     {
         SaleFrm Frm = new SaleFrm("", "", "", 2);
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tmsale_Click(object sender, EventArgs e) {
@@ -268,7 +268,7 @@ void tmsale_Click(object sender, EventArgs e) {
     else
     {
         SaleFrm Frm = new SaleFrm("", "", "", 1);
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -281,7 +281,7 @@ void tmorderzz_Click(object sender, EventArgs e) {
     else
     {
         Orderzz_listFrm Frm = new Orderzz_listFrm();
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tmsaleft_Click(object sender, EventArgs e) {
@@ -292,7 +292,7 @@ void tmsaleft_Click(object sender, EventArgs e) {
     else
     {
         SaleftFrm Frm = new SaleftFrm("");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -305,7 +305,7 @@ void tmreqpro_Click(object sender, EventArgs e) {
     else
     {
         ReqproFrm Frm = new ReqproFrm("", "");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -318,7 +318,7 @@ void tmoutpro_Click(object sender, EventArgs e) {
     else
     {
         OutproFrm Frm = new OutproFrm("", "");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -331,7 +331,7 @@ void tmstomove_Click_1(object sender, EventArgs e) {
     else
     {
         StockmoveFrm Frm = new StockmoveFrm("");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -344,7 +344,7 @@ void tmupdateprice_Click(object sender, EventArgs e) {
     else
     {
         UpdatepriceFrm Frm = new UpdatepriceFrm("");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -357,7 +357,7 @@ void tmassemble_Click(object sender, EventArgs e) {
     else
     {
         AssembleFrm Frm = new AssembleFrm("");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -370,7 +370,7 @@ void tmdismantle_Click(object sender, EventArgs e) {
     else
     {
         DismantleFrm Frm = new DismantleFrm("");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -383,7 +383,7 @@ void tmprobad_Click(object sender, EventArgs e) {
     else
     {
         StobadFrm Frm = new StobadFrm("");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -396,7 +396,7 @@ void tmstocheck_Click_1(object sender, EventArgs e) {
     else
     {
         StocheckFrm Frm = new StocheckFrm("");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -409,7 +409,7 @@ void tmotherstockin_Click(object sender, EventArgs e) {
     else
     {
         StootherinFrm Frm = new StootherinFrm("");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -422,7 +422,7 @@ void tmotherstockout_Click(object sender, EventArgs e) {
     else
     {
         StootheroutFrm Frm = new StootheroutFrm("");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -435,7 +435,7 @@ void tmstockinout_Click(object sender, EventArgs e) {
     else
     {
         StockinoutFrm Frm = new StockinoutFrm("", "", "");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -449,7 +449,7 @@ void tmmcount_Click(object sender, EventArgs e)
     else
     {
         McountFrm Frm = new McountFrm();
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -463,7 +463,7 @@ void tm_collection_Click(object sender, EventArgs e) {
     else
     {
         CollectionFrm Frm = new CollectionFrm("", "", "");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -476,7 +476,7 @@ void tmpayment_Click(object sender, EventArgs e) {
     else
     {
         PaymentFrm Frm = new PaymentFrm("", "", "");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -489,7 +489,7 @@ void tmcv_Click(object sender, EventArgs e) {
     else
     {
         CVFrm Frm = new CVFrm("");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 
@@ -503,7 +503,7 @@ void tmjjgz_Click(object sender, EventArgs e)
     else
     {
         JJGZFrm Frm = new JJGZFrm(0);
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 }
@@ -527,7 +527,7 @@ void tmjsgz_Click(object sender, EventArgs e)
     else
     {
         JSGZFrm Frm = new JSGZFrm(0);
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 }
@@ -540,7 +540,7 @@ void tmincometax_Click(object sender, EventArgs e)
     else
     {
         Incometax_listFrm Frm = new Incometax_listFrm();
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tmgzbase_Click(object sender, EventArgs e)
@@ -552,7 +552,7 @@ void tmgzbase_Click(object sender, EventArgs e)
     else
     {
         GZbaseFrm Frm = new GZbaseFrm();
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tmgz_Click(object sender, EventArgs e)
@@ -564,7 +564,7 @@ void tmgz_Click(object sender, EventArgs e)
     else
     {
         GzFrm Frm = new GzFrm("");
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tmgzzf_Click(object sender, EventArgs e) {
@@ -585,7 +585,7 @@ void tmdept_Click(object sender, EventArgs e)
     else
     {
         Dept_listFrm Frm = new Dept_listFrm();
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tmstaffsort_Click(object sender, EventArgs e)
@@ -597,7 +597,7 @@ void tmstaffsort_Click(object sender, EventArgs e)
     else
     {
         Staffsort_listFrm Frm = new Staffsort_listFrm();
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
 }
 void tmstock_Click_1(object sender, EventArgs e) {
@@ -608,7 +608,7 @@ void tmstock_Click_1(object sender, EventArgs e) {
     else
     {
         Stock_listFrm Frm = new Stock_listFrm();
-        System.Windows.Forms.DialogResult dlr = Frm.ShowDialog();
+        Frm.ShowDialog();
     }
     
 }

@@ -153,25 +153,25 @@ namespace DRAVOTRO
         private void tmprosort_Click(object sender, System.EventArgs e)
         {
           Prosort_listFrm frm = new Prosort_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmgunit_Click(object sender, System.EventArgs e)
         {
           Gunit_listFrm frm = new Gunit_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmprodiy_Click(object sender, System.EventArgs e)
         {
           DF_listFrm frm = new DF_listFrm("pro");
-          DialogResult dlgr = frm.ShowDialog();            
+          frm.ShowDialog();            
         }
 
         private void tmkcorpdiy_Click(object sender, System.EventArgs e)
         {
           DF_listFrm frm = new DF_listFrm("kcorp");
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmpro_Click(object sender, System.EventArgs e)
@@ -188,43 +188,43 @@ namespace DRAVOTRO
         private void tmsource_Click(object sender, System.EventArgs e)
         {
           Source_listFrm frm = new Source_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmindustry_Click(object sender, System.EventArgs e)
         {
           Industry_listFrm frm = new Industry_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmarea_Click(object sender, System.EventArgs e)
         {
           Area_listFrm frm = new Area_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmcity_Click(object sender, System.EventArgs e)
         {
           City_listFrm frm = new City_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmkcorpsort_Click(object sender, System.EventArgs e)
         {
           Ksort_listFrm frm = new Ksort_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmphase_Click(object sender, System.EventArgs e)
         {
           Phase_listFrm frm = new Phase_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmservicesort_Click(object sender, System.EventArgs e)
         {
           Servicesort_listFrm frm = new Servicesort_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmbom_Click(object sender, System.EventArgs e)
@@ -241,67 +241,67 @@ namespace DRAVOTRO
         private void tmgx_Click(object sender, System.EventArgs e)
         {
           GX_listFrm frm = new GX_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmfarm_Click(object sender, System.EventArgs e)
         {
           Farm_listFrm frm = new Farm_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmpaysort_Click(object sender, System.EventArgs e)
         {
           Paysort_listFrm frm = new Paysort_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmbank_Click(object sender, System.EventArgs e)
         {
           Bank_listFrm frm = new Bank_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmincomesort_Click(object sender, System.EventArgs e)
         {
           Incomesort_listFrm frm = new Incomesort_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmpayoutsort_Click(object sender, System.EventArgs e)
         {
           Payoutsort_listFrm frm = new Payoutsort_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmgzx_Click(object sender, System.EventArgs e)
         {
           Gzx_listFrm frm = new Gzx_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmgzgs_Click(object sender, System.EventArgs e)
         {
           GzgsFrm frm = new GzgsFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmtransort_Click(object sender, System.EventArgs e)
         {
           Transportsort_listFrm frm = new Transportsort_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmfilesort_Click(object sender, System.EventArgs e)
         {
           Filesort_listFrm frm = new Filesort_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmapplysort_Click(object sender, System.EventArgs e)
         {
           Applysort_listFrm frm = new Applysort_listFrm();
-          DialogResult dlgr = frm.ShowDialog();
+          frm.ShowDialog();
         }
 
         private void tmmyplan_Click(object sender, System.EventArgs e)

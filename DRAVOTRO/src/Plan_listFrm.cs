@@ -9,7 +9,6 @@ namespace DRAVOTRO
 {
     public partial class Plan_listFrm : Form
     {
-        string yess;
         string strsql = "";
         string strsql1 = "";
         public string sql2 = "";
@@ -60,8 +59,7 @@ namespace DRAVOTRO
         {
             dv_grid.SummaryColumns = new string[] { };
             string ssort = ddlsort.SelectedValue == null ? "0" : ddlsort.SelectedValue.ToString();
-            skey = this.txtkey.Text.Trim(); string sql6 = "";
-            DataTable dt = new DataTable();
+            skey = this.txtkey.Text.Trim();
             if (scope == 2)
             {
                 sql2 = "and a.plan_oper='" + Login.MainUid + "'";
@@ -116,7 +114,7 @@ namespace DRAVOTRO
             }
             else { sql4 = ""; }
             strsql = @"select a.*,(a.plan_begintime+ '至'+a.plan_endtime) as plan_time,(select staff_name from x_staff where staff_id=a.plan_oper) as oper_name from x_plan a where 1=1 "+sql2+sql3+sql4+"  order by a.plan_id desc";
-            dt = con.getDT(strsql);
+            DataTable dt = con.getDT(strsql);
             dv_grid.DataSource = dt;
             this.dv_grid_CellClick(null, null);
         }

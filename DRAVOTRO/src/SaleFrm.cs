@@ -16,8 +16,7 @@ namespace DRAVOTRO
 			// never deleted.
 			string strid = dv_grid.Rows[dv_grid.CurrentCell.RowIndex].Cells["pro_id"].Value == null ? "0" : dv_grid.Rows[dv_grid.CurrentCell.RowIndex].Cells["pro_id"].Value.ToString();
 			if (strid == "0" || dv_grid.CurrentCell == null) return;
-			String rowindex = Convert.ToString(dv_grid.CurrentCell.RowIndex);
-			dv_grid.Rows.Remove(dv_grid.Rows[int.Parse(rowindex)]);
+			dv_grid.Rows.Remove(dv_grid.Rows[dv_grid.CurrentCell.RowIndex]);
 			getsum();
 		}
 		void sm_delall_Click(object sender, EventArgs e)
@@ -473,7 +472,7 @@ namespace DRAVOTRO
 		{
 			CollectionFrm fm = new CollectionFrm("", "sale", lbcode.Text);
 			
-			DialogResult dr = fm.ShowDialog();
+			fm.ShowDialog();
 		}
 		
 		/// <summary>

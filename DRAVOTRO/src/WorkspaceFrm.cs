@@ -77,7 +77,7 @@ namespace DRAVOTRO
                   // Opened modally here rather than through the host, so the tree stays blocked
                   // until the dialog closes.
                   SmsdiyFrm f = new SmsdiyFrm("");
-                  DialogResult dr = f.ShowDialog();
+                  f.ShowDialog();
                   f.Dispose();
                 }
                 if (e.Node.Name == "tn_viewsms")
@@ -87,7 +87,7 @@ namespace DRAVOTRO
                      return;
                    }
                     SMSviewFrm frm = new SMSviewFrm(0);
-                    DialogResult dr = frm.ShowDialog();
+                    frm.ShowDialog();
                     frm.Dispose();
                 }
                 #endregion

@@ -178,7 +178,6 @@ namespace DRAVOTRO.API
         {
             //FTP请求
             FtpWebRequest reqFtp, reqftpd;
-            float percent = 0;
             try
             {
                 reqftpd = (FtpWebRequest)FtpWebRequest.Create(new Uri("ftp://" + ftpServerIP + "/" + filePath));
@@ -221,7 +220,6 @@ namespace DRAVOTRO.API
         {
 
             FtpWebRequest reqFTP;
-            float percent = 0;
             FileStream fs = null;
             Stream strm = null;
             try
@@ -276,8 +274,6 @@ namespace DRAVOTRO.API
                         prog.Value = rc;
                     }
                     contentLen = fs.Read(buffer, 0, bufferSize);
-                    //% 完成 
-                    percent = (float)(rc) / (float)(totalBytes) * ((float)100);
                     Application.DoEvents();
                 }
                 strm.Close();
@@ -314,7 +310,6 @@ namespace DRAVOTRO.API
         public bool ftpDownload(string filePath, string fileName, ProgressBar prog)
         {
             FtpWebRequest reqFtp, request;
-            float percent = 0;
             FileStream outputStream = null;
             FtpWebResponse response1 = null;
             Stream ftpStream = null;
@@ -367,8 +362,6 @@ namespace DRAVOTRO.API
                         prog.Value = (int)totalbytes;
                     }
                     readCount = ftpStream.Read(buffer, 0, bufferSize);
-                    // % 完成 
-                    percent = (float)(totalbytes) / (float)(fileSize) * ((float)100);
                     Application.DoEvents();
                 }
 
