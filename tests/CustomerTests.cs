@@ -9,7 +9,7 @@ namespace DRAVOTRO.Tests
     {
         static readonly API.DataBaseConn db = Ui.Db;
 
-        static string[] Column(Form f, string column)
+        internal static string[] Column(Form f, string column)
         {
             return ProductTests.Grid(f).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).Where(v => v.StartsWith("T-")).OrderBy(v => v).ToArray();
         }

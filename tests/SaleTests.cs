@@ -250,7 +250,7 @@ namespace DRAVOTRO.Tests
                     Ui.Call(m, "tmsaleorder_Click", null, EventArgs.Empty);
                     Ui.Call(m, "tmsale_Click", null, EventArgs.Empty);
                     Ui.Call(m, "tmsale_Click", null, EventArgs.Empty);
-                    for (int i = 0; i < 3; i++) lists[i] = CustomerTests_Column(ProductTests.Screen(m, new[] { "tmsalelist_Click", "tmnotallysalelist_Click", "tmtallysalelist_Click" }[i]), "sale_remark");
+                    for (int i = 0; i < 3; i++) lists[i] = CustomerTests.Column(ProductTests.Screen(m, new[] { "tmsalelist_Click", "tmnotallysalelist_Click", "tmtallysalelist_Click" }[i]), "sale_remark");
                     API.ListFrm list = ProductTests.Screen(m, "tmtallysalelist_Click");
                     ProductTests.Pick(list, "sale_remark", "T-按订单");
                     Ui.Call(list, "lb_del_Clicked", null, EventArgs.Empty);
@@ -326,11 +326,6 @@ namespace DRAVOTRO.Tests
             }
             finally { Clean(); }
             Assert.Equal(new[] { "T-S01 3.33", "T-S02 6.67" }, shares);
-        }
-
-        static string[] CustomerTests_Column(Form f, string column)
-        {
-            return ProductTests.Grid(f).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).Where(v => v.StartsWith("T-")).OrderBy(v => v).ToArray();
         }
     }
 }
