@@ -44,8 +44,8 @@ namespace DRAVOTRO
                     // button1 fires.
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "news_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 #endregion
                 #region 我的消息
@@ -53,15 +53,15 @@ namespace DRAVOTRO
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "insms_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 if (e.Node.Name == "tn_frominsms")
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "insms_listsend";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 #endregion
                 #region 短信发送
@@ -101,8 +101,8 @@ namespace DRAVOTRO
                   }
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "affair_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 if (e.Node.Name == "tn_myaffair")
                 {
@@ -112,8 +112,8 @@ namespace DRAVOTRO
                   }
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "myaffair_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 if (e.Node.Name == "tn_xaffair")
                 {
@@ -123,8 +123,8 @@ namespace DRAVOTRO
                   }
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "xaffair_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 #endregion
                 #region 文档管理
@@ -132,22 +132,22 @@ namespace DRAVOTRO
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "file_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 if (e.Node.Name == "tn_myfile")
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "filemy_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 if (e.Node.Name == "tn_tomyfile")
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "filetomy_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 #endregion
 
@@ -157,8 +157,8 @@ namespace DRAVOTRO
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "task_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 if (e.Node.Name == "tn_mytask")
                 {
@@ -168,22 +168,22 @@ namespace DRAVOTRO
                    }
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "mytask_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 if (e.Node.Name == "tn_tomytask")
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "tomytask_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 if (e.Node.Name == "tnfztask")
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "fztask_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 #endregion
 
@@ -193,15 +193,15 @@ namespace DRAVOTRO
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "apply_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 if (e.Node.Name == "tn_approve")
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "approve_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 #endregion
                 #region 我的客户
@@ -213,8 +213,8 @@ namespace DRAVOTRO
                   }
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "kcorp_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 // Contacts are gated by the same flag as customer records, s_viewkcorp.
                 if (e.Node.Name == "tn_linkman")
@@ -225,8 +225,8 @@ namespace DRAVOTRO
                   }
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "linkman_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 #endregion
                 #region 员工管理
@@ -238,8 +238,8 @@ namespace DRAVOTRO
                   }
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "staff_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 #endregion
                 #region 工作计划
@@ -247,22 +247,22 @@ namespace DRAVOTRO
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "plan_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 if (e.Node.Name == "tn_myplan")
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "myplan_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 if (e.Node.Name == "tn_xplan")
                 {
                     Control ctl = this.Parent.Parent.Parent;
                     ctl.Controls["txtformname"].Text = "xplan_list";
-                    Button buttom = ctl.Controls["button1"] as Button;
-                    buttom.PerformClick();
+                    Button button = ctl.Controls["button1"] as Button;
+                    button.PerformClick();
                 }
                 #endregion
 
